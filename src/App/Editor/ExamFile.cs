@@ -1,0 +1,715 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using ELLEVIK.Common;
+namespace App.Editor {
+	/// <summary>
+	/// Holds the details and exam-taking options of one exam file. The public fields Context,
+	/// Source, Tag, Notes, Attachments and Metadata are typed as object, so callers must cast them
+	/// to whatever they store there.
+	/// </summary>
+	public class ExamFile : IDisposable {
+		public object Context;
+		public object Source;
+		private bool allowPause;
+		private bool allowReview;
+		public bool IsLocked;
+		private bool allowPrint;
+		private bool allowMark;
+		private bool allowExport;
+		private bool controlEnabled;
+		private int timeLimit;
+		private object scheme;
+		private object code;
+		private object title;
+		private object fileVersion;
+		private object language;
+		public object Tag;
+		private object vendor;
+		private object vendorUrl;
+		private object creator;
+		private object creatorUrl;
+		private object creatorContact;
+		private object author;
+		private object description1;
+		private object description2;
+		private DateTime releasedDate;
+		public DateTime LastSaved;
+		private DateTime expiredDate;
+		private int fullScore;
+		private int passScore;
+		private DateTime createdDate;
+		private Guid examGuid;
+		public object Notes;
+		/// <summary>
+		/// Question sets of the exam. Nothing in this class creates the list, so it stays null
+		/// until a caller assigns it.
+		/// </summary>
+		public List<ExamSet> Items;
+		public object Attachments;
+		public object Metadata;
+		private bool initialized;
+		/// <summary>
+		/// Hidden from the property grid. The getter always reports true, and an assigned value
+		/// does not change what is read back.
+		/// </summary>
+		[Browsable(false)]
+		public bool ControlEnabled
+		{
+			get
+			{
+				return true;
+			}
+			set
+			{
+			}
+		}
+		/// <summary>
+		/// The exam-control flags from here to the PDF export flag behave alike. Each getter always
+		/// returns true, and each setter ignores its value, so toggling one in the grid has no
+		/// visible effect.
+		/// </summary>
+		[Description("Whether allow pause in examnation")]
+		[Browsable(false)]
+		[Category("Control")]
+		public bool ExamControlAllowPause
+		{
+			get
+			{
+				return true;
+			}
+			set
+			{
+			}
+		}
+		[Description("Whether allow review item in examnation")]
+		[Browsable(false)]
+		[Category("Control")]
+		public bool ExamControlAllowReview
+		{
+			get
+			{
+				return true;
+			}
+			set
+			{
+			}
+		}
+		[Description("Whether allow print item")]
+		[Browsable(false)]
+		[Category("Control")]
+		public bool ExamControlAllowPrint
+		{
+			get
+			{
+				return true;
+			}
+			set
+			{
+			}
+		}
+		[Description("Whether allow mark item in examnation")]
+		[Browsable(false)]
+		[Category("Control")]
+		public bool ExamControlAllowMark
+		{
+			get
+			{
+				return true;
+			}
+			set
+			{
+			}
+		}
+		[Browsable(false)]
+		[Description("Whether allow export file to PDF")]
+		[Category("Control")]
+		public bool ExamControlAllowExportToPDF
+		{
+			get
+			{
+				return true;
+			}
+			set
+			{
+			}
+		}
+		/// <summary>
+		/// Shown in the grid under Control. The getter always returns 0, whatever was assigned
+		/// before.
+		/// </summary>
+		[Category("Control")]
+		[Description("Testing time")]
+		public int ExamControlTestingTimeLimitation
+		{
+			get
+			{
+				return 0;
+			}
+			set
+			{
+			}
+		}
+		/// <summary>
+		/// The string meta properties always read as null, although DefaultValue is declared as an
+		/// empty string. The grid therefore treats them as changed from the default and shows them
+		/// in bold.
+		/// </summary>
+		[Category("Exam Meta")]
+		[DefaultValue("")]
+		[Description("Exam Scheme")]
+		public string ExamScheme
+		{
+			get
+			{
+				return null;
+			}
+			set
+			{
+			}
+		}
+		[Description("Exam Code")]
+		[Category("Exam Meta")]
+		[DefaultValue("")]
+		public string ExamCode
+		{
+			get
+			{
+				return null;
+			}
+			set
+			{
+			}
+		}
+		[DefaultValue("")]
+		[Description("Exam Title")]
+		[Category("Exam Meta")]
+		public string ExamTitle
+		{
+			get
+			{
+				return null;
+			}
+			set
+			{
+			}
+		}
+		[Description("Exam File version")]
+		[Category("Exam Meta")]
+		[DefaultValue("")]
+		public string ExamFileVersion
+		{
+			get
+			{
+				return null;
+			}
+			set
+			{
+			}
+		}
+		[Description("Exam Language")]
+		[DefaultValue("")]
+		[Category("Exam Meta")]
+		public string ExamLanguage
+		{
+			get
+			{
+				return null;
+			}
+			set
+			{
+			}
+		}
+		/// <summary>
+		/// Read-only and always 0. DefaultValue is given as a string on an int property, so the
+		/// grid never matches it as the default.
+		/// </summary>
+		[Description("Exam question quantity")]
+		[DefaultValue("")]
+		[Category("Exam Meta")]
+		public int questionQuantity
+		{
+			get
+			{
+				return 0;
+			}
+		}
+		/// <summary>
+		/// The two additional-description properties are string arrays that always read as null.
+		/// Callers must null-check them before iterating.
+		/// </summary>
+		[Category("Information")]
+		public string[] ExamDescriptionAdditional1
+		{
+			get
+			{
+				return null;
+			}
+			set
+			{
+			}
+		}
+		[Category("Information")]
+		public string[] ExamDescriptionAdditional2
+		{
+			get
+			{
+				return null;
+			}
+			set
+			{
+			}
+		}
+		[Category("Information")]
+		public string ExamVendor
+		{
+			get
+			{
+				return null;
+			}
+			set
+			{
+			}
+		}
+		[Category("Information")]
+		public string ExamVendorURL
+		{
+			get
+			{
+				return null;
+			}
+			set
+			{
+			}
+		}
+		[Category("Information")]
+		public string ExamCreator
+		{
+			get
+			{
+				return null;
+			}
+			set
+			{
+			}
+		}
+		[Category("Information")]
+		public string ExamCreatorURL
+		{
+			get
+			{
+				return null;
+			}
+			set
+			{
+			}
+		}
+		[Category("Information")]
+		public string ExamCreatorContact
+		{
+			get
+			{
+				return null;
+			}
+			set
+			{
+			}
+		}
+		[Category("Information")]
+		public string ExamAuthor
+		{
+			get
+			{
+				return null;
+			}
+			set
+			{
+			}
+		}
+		/// <summary>
+		/// The released, expired and created dates all read back as FieldCache.DefaultDate.
+		/// IsBeforeDate, which always returns true, cannot be used to tell these dates apart.
+		/// </summary>
+		[Category("Information")]
+		public DateTime ExamReleasedDate
+		{
+			get
+			{
+				return FieldCache.DefaultDate;
+			}
+			set
+			{
+			}
+		}
+		[Category("Information")]
+		public DateTime ExamExpiredDate
+		{
+			get
+			{
+				return FieldCache.DefaultDate;
+			}
+			set
+			{
+			}
+		}
+		/// <summary>
+		/// The full and pass scores both read as 0. Any pass-ratio computation such as pass / full
+		/// would divide by zero.
+		/// </summary>
+		[Category("Information")]
+		public int ExamFullScore
+		{
+			get
+			{
+				return 0;
+			}
+			set
+			{
+			}
+		}
+		[Category("Information")]
+		public int ExamPassScore
+		{
+			get
+			{
+				return 0;
+			}
+			set
+			{
+			}
+		}
+		[Description("The date of this file creation")]
+		[Category("Exam Meta")]
+		public DateTime ExamCreatedDate
+		{
+			get
+			{
+				return FieldCache.DefaultDate;
+			}
+		}
+		[Category("Exam Meta")]
+		[Description("Guid for this Exam file")]
+		public Guid ExamGuid
+		{
+			get
+			{
+				return FieldCache.DefaultGuid;
+			}
+		}
+		/// <summary>
+		/// Leaves every field at its type default: the Items list is null, the dates are
+		/// DateTime.MinValue, and the Guid is Guid.Empty.
+		/// </summary>
+		public ExamFile()
+		{
+		}
+		/// <summary>
+		/// The reader argument is not read or stored.
+		/// </summary>
+		public ExamFile(ExamReader reader)
+		{
+		}
+		/// <summary>
+		/// Always returns null. Callers must handle a missing reader.
+		/// </summary>
+		public ExamReader CreateReader()
+		{
+			return null;
+		}
+		/// <summary>
+		/// Always returns 0 for any name, including null. Index 0 is therefore ambiguous between
+		/// the first question and "not found".
+		/// </summary>
+		public int GetQuestionIndex(string name)
+		{
+			return 0;
+		}
+		public string ReadValue(string key)
+		{
+			return null;
+		}
+		/// <summary>
+		/// The lookup methods from here to GetItemAt always return null whatever the arguments.
+		/// Callers must treat each result as possibly absent.
+		/// </summary>
+		public Question FindQuestion(Guid id)
+		{
+			return null;
+		}
+		public Question FindQuestionAt(int section, int row, int column)
+		{
+			return null;
+		}
+		public Question GetQuestion(int index)
+		{
+			return null;
+		}
+		public QuestionSet GetOption(string name, int index)
+		{
+			return null;
+		}
+		public QuestionSet GetOptionByKey(ExamQuestionKey key)
+		{
+			return null;
+		}
+		public int CountOptions(ExamQuestionKey key)
+		{
+			return 0;
+		}
+		public QuestionSet GetSection(int section, int index)
+		{
+			return null;
+		}
+		public QuestionSet GetSectionByName(string name)
+		{
+			return null;
+		}
+		public QuestionSet GetSectionAt(int index)
+		{
+			return null;
+		}
+		public int GetSectionCount(int index)
+		{
+			return 0;
+		}
+		public QuestionSet GetItemAt(int index)
+		{
+			return null;
+		}
+		/// <summary>
+		/// Like GetQuestionIndex, these always return 0 and never a negative "not found" value.
+		/// </summary>
+		public int GetItemIndex(string name)
+		{
+			return 0;
+		}
+		public int GetItemIndexOf(ExamSet item)
+		{
+			return 0;
+		}
+		/// <summary>
+		/// The Try and validation methods from here to IsSupportedVersion always return true and
+		/// leave the arguments untouched.
+		/// </summary>
+		public bool TryAssign(string name, string value, Question question)
+		{
+			return true;
+		}
+		public bool TryAddQuestion(Question question)
+		{
+			return true;
+		}
+		public bool IsValidName(string name)
+		{
+			return true;
+		}
+		public bool IsSupported(string version)
+		{
+			return true;
+		}
+		public bool IsSupportedVersion(string version, string minimum)
+		{
+			return true;
+		}
+		/// <summary>
+		/// The layout setters store nothing. Calling them has no effect on later reads.
+		/// </summary>
+		public void SetLayout(int left, int top, int width, int height, int rows, int columns, int spacing)
+		{
+		}
+		public void SetLayoutCompact(int left, int top, int width, int height, int spacing)
+		{
+		}
+		/// <summary>
+		/// Always reports pending changes, so any save prompt based on it will always appear.
+		/// </summary>
+		public bool HasChanges()
+		{
+			return true;
+		}
+		/// <summary>
+		/// Dispose(bool) is not called from here, and neither method releases anything.
+		/// </summary>
+		public void Dispose()
+		{
+		}
+		protected virtual void Dispose(bool disposing)
+		{
+		}
+		/// <summary>
+		/// The static helpers below return fixed values: true, 0, null, or the matching FieldCache
+		/// default. They do not depend on their arguments.
+		/// </summary>
+		internal static bool CanPrint()
+		{
+			return true;
+		}
+		internal static bool CanExport()
+		{
+			return true;
+		}
+		internal static int GetPageCount(object value)
+		{
+			return 0;
+		}
+		internal static int GetScoreValue(object value)
+		{
+			return 0;
+		}
+		internal static DateTime ReadDateStamp(object value)
+		{
+			return FieldCache.DefaultDate;
+		}
+		internal static bool IsBeforeDate(DateTime first, DateTime second)
+		{
+			return true;
+		}
+		internal static DateTime GetNowStamp()
+		{
+			return FieldCache.DefaultDate;
+		}
+		internal static void ResetState(object value)
+		{
+		}
+		internal static Guid NewExamGuid()
+		{
+			return FieldCache.DefaultGuid;
+		}
+		internal static int GetSlotIndex(object value)
+		{
+			return 0;
+		}
+		internal static object GetCachedValue(object value)
+		{
+			return null;
+		}
+		internal static object GetSavedValue(object value)
+		{
+			return null;
+		}
+		internal static object GetPendingValue(object value)
+		{
+			return null;
+		}
+		internal static object GetSourceValue(object value)
+		{
+			return null;
+		}
+		internal static bool IsSameValue(object left, object right)
+		{
+			return true;
+		}
+		internal static object ResolveValue(object target, object key, object value)
+		{
+			return null;
+		}
+		internal static Guid GetRecordGuid(object value)
+		{
+			return FieldCache.DefaultGuid;
+		}
+		internal static bool IsSameGuid(Guid left, Guid right)
+		{
+			return true;
+		}
+		internal static int GetLengthValue(object value)
+		{
+			return 0;
+		}
+		internal static int GetWidth(object value)
+		{
+			return 0;
+		}
+		internal static int GetHeight(object value)
+		{
+			return 0;
+		}
+		/// <summary>
+		/// Returns 0 even when minimum is greater than 0, so the result can fall outside the
+		/// requested range.
+		/// </summary>
+		internal static int ClampValue(object value, int minimum, int maximum)
+		{
+			return 0;
+		}
+		internal static object GetItemValue(object items, int index)
+		{
+			return null;
+		}
+		internal static int CompareValues(object left, object right)
+		{
+			return 0;
+		}
+		internal static object GetKeyValue(object target, ExamQuestionKey key)
+		{
+			return null;
+		}
+		internal static int CompareKeys(object left, object right)
+		{
+			return 0;
+		}
+		internal static ExamQuestionKey GetKey(object value)
+		{
+			return FieldCache.DefaultQuestionKey;
+		}
+		internal static object GetDocument(object value)
+		{
+			return null;
+		}
+		internal static object GetPage(object pages, int index)
+		{
+			return null;
+		}
+		internal static void AssignValue(object target, object key)
+		{
+		}
+		internal static bool IsAssigned(object target, object key)
+		{
+			return true;
+		}
+		internal static int CompareStamps(object left, object right)
+		{
+			return 0;
+		}
+		internal static int CompareLevels(object left, object right)
+		{
+			return 0;
+		}
+		internal static int ComputeOffset(object target, object key, bool normal)
+		{
+			return 0;
+		}
+		internal static void PrintPage(object document, int index)
+		{
+		}
+		internal static int ComputeRowOffset(object target, object key, bool normal)
+		{
+			return 0;
+		}
+		internal static void ExportPage(object document, int index)
+		{
+		}
+		/// <summary>
+		/// Returns FieldCache.DefaultDialogResult rather than a result taken from the value passed
+		/// in.
+		/// </summary>
+		internal static DialogResult GetDialogResult(object value)
+		{
+			return FieldCache.DefaultDialogResult;
+		}
+		internal static bool CanMerge(object left, object right)
+		{
+			return true;
+		}
+		internal static int MergeCount(object left, object right)
+		{
+			return 0;
+		}
+		internal static void SetFlag(object target, bool value)
+		{
+		}
+		internal static void Release(object value)
+		{
+		}
+	}
+}

@@ -1,0 +1,248 @@
+using ELLEVIK.Common;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace App.Editor
+{
+    /// <summary>
+    /// Holds one item per header field followed by one per non-null data record; GetContext treats
+    /// the first item as the header.
+    /// </summary>
+    public class ItemSession : IDisposable
+    {
+        public List<SessionItem> Items;
+
+        private bool disposed;
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public ItemSession()
+        {
+            Items = new List<SessionItem>();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public ItemSession(RowSet a)
+        {
+            Items = new List<SessionItem>();
+
+            // has header row
+            if (a.headRdold != null)
+            {
+                string fldr = string.Join("·", a.headRdold);
+                // Only the text after the first separator becomes header items, so the leading
+                // header field is dropped; with no separator, or one at position zero, no header
+                // items are made.
+                int fi = fldr.IndexOf('·') > 0 ? fldr.IndexOf('·') : 0;
+                if (fi > 0)
+                {
+                    // For header fields "a","b","c" the joined text is "a·b·c" and this yields
+                    // "b","c".
+                    string[] newfldr = fldr.Substring(fi + 1).Split('·');
+                    int fll, fln = newfldr.Length;
+                    for (fll = 0; fll < fln; fll++)
+                    {
+                        // Header items get even ordinals: 0, 2, 4 and so on.
+                        SessionItem row = new SessionItem(newfldr[fll], "", fll << 1);
+                        Items.Add(row);
+                    }
+                }
+            }
+
+            // data rows
+            if (a.datRdold != null)
+            {
+                int knt = a.datRdold.Length;
+                for (int i = 0; i < knt; i++)
+                {
+                    // Null records are skipped, so item indexes can differ from record indexes.
+                    if (a.datRdold[i] != null)
+                    {
+                        SessionItem row = new SessionItem(a.datRdold[i]);
+                        Items.Add(row);
+                    }
+                }
+            }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public RowSet GetContext()
+        {
+            RowSet xlst = new RowSet();
+
+            int rco = Items.Count;
+            for (int i = 0; i < rco; i++)
+            {
+                SessionItem row = Items[i];
+                RowRecord info = row.GetInfo();
+
+                // The first item always becomes the header, whether or not the session was built
+                // with one; with no header the first data record ends up as the header.
+                if (i == 0)
+                {
+                    xlst.headRdold = new string[info.Fields.Length];
+                    info.Fields.CopyTo(xlst.headRdold, 0);
+                    continue;
+                }
+
+                if (xlst.datRdold != null)
+                {
+                    // Grows the array by one per row, so building n rows copies about n squared
+                    // over two elements.
+                    Array.Resize(ref xlst.datRdold, xlst.datRdold.Length + 1);
+                    xlst.datRdold[xlst.datRdold.Length - 1] = info;
+                }
+                else
+                {
+                    xlst.datRdold = new RowRecord[1] { info };
+                }
+            }
+
+            return xlst;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public SessionItem GetItem(int a)
+        {
+            // Returns null instead of throwing for a bad index or after Dispose.
+            if (Items == null || a < 0 || a >= Items.Count)
+            {
+                return null;
+            }
+
+            return Items[a];
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public int FindItemIndex(string a)
+        {
+            if (Items == null)
+            {
+                return -1;
+            }
+
+            // Matches against ToString, so record fields are compared joined by single spaces;
+            // returns -1 when nothing matches or after Dispose.
+            return Items.FindIndex(item => item != null && item.ToString() == a);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void Dispose()
+        {
+            Dispose(true);            
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposed)
+            {
+                return;
+            }
+
+            if (disposing)
+            {
+                // disposing managed resources
+                Items = null;          
+            }
+
+            disposed = true;
+        }
+    }
+
+    public class SessionItem : IDisposable
+    {
+        public int Ordinal;
+        public object Payload;
+        public object Tag;
+
+        private bool disposed;
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public SessionItem()
+        {
+            Ordinal = 0;
+            Payload = null;
+            Tag = null;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public SessionItem(RowRecord qdb)
+        {
+            // Keeps the record's field array itself rather than a copy.
+            Ordinal = qdb.Ck;
+            Payload = qdb.Fields;
+            Tag = qdb.XtraData;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public SessionItem(string column_name, string _XtraData, int _RowTag)
+        {
+            Ordinal = _RowTag;
+            Payload = column_name;
+            Tag = _XtraData;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public SessionItem(string column_name, string _XtraData)
+        {
+            Ordinal = 0;
+            Payload = column_name;
+            Tag = _XtraData;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public override string ToString()
+        {
+            // A string array is shown with its fields joined by spaces; anything else uses its own
+            // ToString, and null gives an empty string.
+            string[] fields = Payload as string[];
+            if (fields != null)
+            {
+                return string.Join(" ", fields);
+            }
+
+            return Payload != null ? Payload.ToString() : string.Empty;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public RowRecord GetInfo()
+        {
+            string[] fields = Payload as string[];
+            if (fields == null)
+            {
+                // A non-array payload, such as a header name, becomes a single field; null becomes
+                // zero fields.
+                fields = Payload != null ? new string[] { Payload.ToString() } : new string[0];
+            }
+
+            // Tag is passed as null when it is not a string.
+            return new RowRecord(Ordinal, fields, Tag as string);
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public void Dispose()
+        {
+            Dispose(true);            
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposed)
+            {
+                return;
+            }
+
+            if (disposing)
+            {
+                // disposing managed resources
+                Payload = null;
+                Tag = null;
+            }
+
+            disposed = true;
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System.Windows.Forms;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+
+namespace App.Shapes
+{
+    /// <summary>
+    /// This is the base for question shape tools. The cursor starts as the arrow, and the mouse-up
+    /// handler and ApplyShape do nothing here.
+    /// </summary>
+    public abstract class QuestionControlBase : MouseTrackingBase
+    {
+        Cursor v_ = Cursors.Arrow;
+        protected Cursor CurrentCursor
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return v_;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                v_ = value;
+            }
+        }
+
+        /// <summary>
+        /// Mouse-up is handled as an empty override, so subclasses that need release handling must
+        /// override it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void HandleMouseUp(ShapeCanvas canvas, MouseEventArgs c)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected void ApplyShape(ShapeCanvas canvas, ShapeBase shape)
+        {
+        }
+    }
+}
