@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using MetadataHandles;
 using Resources;
 
 namespace Workspace
@@ -26,7 +25,7 @@ namespace Workspace
             Application.SetCompatibleTextRenderingDefault(false);
             // Validate throws LicenseException when no valid licence is granted, so MainForm never
             // opens.
-            LicenseManager.Validate(Type.GetTypeFromHandle(MetadataResolver.GetTypeHandle(33554445)));
+            LicenseManager.Validate(typeof(Launcher));
             Application.Run(new MainForm());
         }
 

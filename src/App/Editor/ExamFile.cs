@@ -46,29 +46,28 @@ namespace App.Editor {
 		/// Question sets of the exam. Nothing in this class creates the list, so it stays null
 		/// until a caller assigns it.
 		/// </summary>
-		public List<ExamSet> Items;
+		public List<QuestionSet> Items;
 		public object Attachments;
 		public object Metadata;
 		private bool initialized;
 		/// <summary>
-		/// Hidden from the property grid. The getter always reports true, and an assigned value
-		/// does not change what is read back.
+		/// Hidden from the property grid.
 		/// </summary>
 		[Browsable(false)]
 		public bool ControlEnabled
 		{
 			get
 			{
-				return true;
+				return controlEnabled;
 			}
 			set
 			{
+				controlEnabled = value;
 			}
 		}
 		/// <summary>
-		/// The exam-control flags from here to the PDF export flag behave alike. Each getter always
-		/// returns true, and each setter ignores its value, so toggling one in the grid has no
-		/// visible effect.
+		/// The exam-control flags from here to the PDF export flag behave alike. Each reads back the
+		/// value last assigned, false until then.
 		/// </summary>
 		[Description("Whether allow pause in examnation")]
 		[Browsable(false)]
@@ -77,10 +76,11 @@ namespace App.Editor {
 		{
 			get
 			{
-				return true;
+				return allowPause;
 			}
 			set
 			{
+				allowPause = value;
 			}
 		}
 		[Description("Whether allow review item in examnation")]
@@ -90,10 +90,11 @@ namespace App.Editor {
 		{
 			get
 			{
-				return true;
+				return allowReview;
 			}
 			set
 			{
+				allowReview = value;
 			}
 		}
 		[Description("Whether allow print item")]
@@ -103,10 +104,11 @@ namespace App.Editor {
 		{
 			get
 			{
-				return true;
+				return allowPrint;
 			}
 			set
 			{
+				allowPrint = value;
 			}
 		}
 		[Description("Whether allow mark item in examnation")]
@@ -116,10 +118,11 @@ namespace App.Editor {
 		{
 			get
 			{
-				return true;
+				return allowMark;
 			}
 			set
 			{
+				allowMark = value;
 			}
 		}
 		[Browsable(false)]
@@ -129,15 +132,15 @@ namespace App.Editor {
 		{
 			get
 			{
-				return true;
+				return allowExport;
 			}
 			set
 			{
+				allowExport = value;
 			}
 		}
 		/// <summary>
-		/// Shown in the grid under Control. The getter always returns 0, whatever was assigned
-		/// before.
+		/// Shown in the grid under Control.
 		/// </summary>
 		[Category("Control")]
 		[Description("Testing time")]
@@ -145,16 +148,17 @@ namespace App.Editor {
 		{
 			get
 			{
-				return 0;
+				return timeLimit;
 			}
 			set
 			{
+				timeLimit = value;
 			}
 		}
 		/// <summary>
-		/// The string meta properties always read as null, although DefaultValue is declared as an
-		/// empty string. The grid therefore treats them as changed from the default and shows them
-		/// in bold.
+		/// The string meta properties read as null until assigned, although DefaultValue is declared
+		/// as an empty string. Until then the grid treats them as changed from the default and shows
+		/// them in bold.
 		/// </summary>
 		[Category("Exam Meta")]
 		[DefaultValue("")]
@@ -163,10 +167,11 @@ namespace App.Editor {
 		{
 			get
 			{
-				return null;
+				return scheme as string;
 			}
 			set
 			{
+				scheme = value;
 			}
 		}
 		[Description("Exam Code")]
@@ -176,10 +181,11 @@ namespace App.Editor {
 		{
 			get
 			{
-				return null;
+				return code as string;
 			}
 			set
 			{
+				code = value;
 			}
 		}
 		[DefaultValue("")]
@@ -189,10 +195,11 @@ namespace App.Editor {
 		{
 			get
 			{
-				return null;
+				return title as string;
 			}
 			set
 			{
+				title = value;
 			}
 		}
 		[Description("Exam File version")]
@@ -202,10 +209,11 @@ namespace App.Editor {
 		{
 			get
 			{
-				return null;
+				return fileVersion as string;
 			}
 			set
 			{
+				fileVersion = value;
 			}
 		}
 		[Description("Exam Language")]
@@ -215,15 +223,16 @@ namespace App.Editor {
 		{
 			get
 			{
-				return null;
+				return language as string;
 			}
 			set
 			{
+				language = value;
 			}
 		}
 		/// <summary>
-		/// Read-only and always 0. DefaultValue is given as a string on an int property, so the
-		/// grid never matches it as the default.
+		/// Read-only: the questions of all question sets, 0 while Items is null. DefaultValue is
+		/// given as a string on an int property, so the grid never matches it as the default.
 		/// </summary>
 		[Description("Exam question quantity")]
 		[DefaultValue("")]
@@ -232,22 +241,27 @@ namespace App.Editor {
 		{
 			get
 			{
-				return 0;
+				int quantity = 0;
+				if (Items != null)
+					foreach (QuestionSet item in Items)
+						quantity += item.questionQuantity;
+				return quantity;
 			}
 		}
 		/// <summary>
-		/// The two additional-description properties are string arrays that always read as null.
-		/// Callers must null-check them before iterating.
+		/// The two additional-description properties are string arrays that read as null until
+		/// assigned. Callers must null-check them before iterating.
 		/// </summary>
 		[Category("Information")]
 		public string[] ExamDescriptionAdditional1
 		{
 			get
 			{
-				return null;
+				return description1 as string[];
 			}
 			set
 			{
+				description1 = value;
 			}
 		}
 		[Category("Information")]
@@ -255,10 +269,11 @@ namespace App.Editor {
 		{
 			get
 			{
-				return null;
+				return description2 as string[];
 			}
 			set
 			{
+				description2 = value;
 			}
 		}
 		[Category("Information")]
@@ -266,10 +281,11 @@ namespace App.Editor {
 		{
 			get
 			{
-				return null;
+				return vendor as string;
 			}
 			set
 			{
+				vendor = value;
 			}
 		}
 		[Category("Information")]
@@ -277,10 +293,11 @@ namespace App.Editor {
 		{
 			get
 			{
-				return null;
+				return vendorUrl as string;
 			}
 			set
 			{
+				vendorUrl = value;
 			}
 		}
 		[Category("Information")]
@@ -288,10 +305,11 @@ namespace App.Editor {
 		{
 			get
 			{
-				return null;
+				return creator as string;
 			}
 			set
 			{
+				creator = value;
 			}
 		}
 		[Category("Information")]
@@ -299,10 +317,11 @@ namespace App.Editor {
 		{
 			get
 			{
-				return null;
+				return creatorUrl as string;
 			}
 			set
 			{
+				creatorUrl = value;
 			}
 		}
 		[Category("Information")]
@@ -310,10 +329,11 @@ namespace App.Editor {
 		{
 			get
 			{
-				return null;
+				return creatorContact as string;
 			}
 			set
 			{
+				creatorContact = value;
 			}
 		}
 		[Category("Information")]
@@ -321,25 +341,28 @@ namespace App.Editor {
 		{
 			get
 			{
-				return null;
+				return author as string;
 			}
 			set
 			{
+				author = value;
 			}
 		}
 		/// <summary>
-		/// The released, expired and created dates all read back as FieldCache.DefaultDate.
-		/// IsBeforeDate, which always returns true, cannot be used to tell these dates apart.
+		/// The released, expired and created dates read as DateTime.MinValue until set; the created
+		/// date has no setter. IsBeforeDate, which always returns true, cannot be used to tell these
+		/// dates apart.
 		/// </summary>
 		[Category("Information")]
 		public DateTime ExamReleasedDate
 		{
 			get
 			{
-				return FieldCache.DefaultDate;
+				return releasedDate;
 			}
 			set
 			{
+				releasedDate = value;
 			}
 		}
 		[Category("Information")]
@@ -347,25 +370,27 @@ namespace App.Editor {
 		{
 			get
 			{
-				return FieldCache.DefaultDate;
+				return expiredDate;
 			}
 			set
 			{
+				expiredDate = value;
 			}
 		}
 		/// <summary>
-		/// The full and pass scores both read as 0. Any pass-ratio computation such as pass / full
-		/// would divide by zero.
+		/// The full and pass scores read as 0 until set, so a pass ratio such as pass / full would
+		/// divide by zero until then.
 		/// </summary>
 		[Category("Information")]
 		public int ExamFullScore
 		{
 			get
 			{
-				return 0;
+				return fullScore;
 			}
 			set
 			{
+				fullScore = value;
 			}
 		}
 		[Category("Information")]
@@ -373,10 +398,11 @@ namespace App.Editor {
 		{
 			get
 			{
-				return 0;
+				return passScore;
 			}
 			set
 			{
+				passScore = value;
 			}
 		}
 		[Description("The date of this file creation")]
@@ -385,7 +411,7 @@ namespace App.Editor {
 		{
 			get
 			{
-				return FieldCache.DefaultDate;
+				return createdDate;
 			}
 		}
 		[Category("Exam Meta")]
@@ -394,7 +420,7 @@ namespace App.Editor {
 		{
 			get
 			{
-				return FieldCache.DefaultGuid;
+				return examGuid;
 			}
 		}
 		/// <summary>
@@ -484,7 +510,7 @@ namespace App.Editor {
 		{
 			return 0;
 		}
-		public int GetItemIndexOf(ExamSet item)
+		public int GetItemIndexOf(QuestionSet item)
 		{
 			return 0;
 		}

@@ -68,6 +68,12 @@ namespace App.Editor
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                if (value != questionType && TypeChanged != null)
+                {
+                    QuestionTypeEventArgs e = new QuestionTypeEventArgs(value);
+                    TypeChanged(this, e);
+                    value = e.QType;
+                }
                 questionType = value;
             }
         }
@@ -410,7 +416,7 @@ namespace App.Editor
         {
             // A new image is loaded from the application's Resources folder on every call,
             // whatever the question type; the caller owns it and must dispose it.
-            return Image.FromFile(Application.StartupPath + "\\Resources\\descrip.png");
+            return Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "Resources", "descrip.png"));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

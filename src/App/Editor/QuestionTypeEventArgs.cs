@@ -28,4 +28,6 @@ namespace App.Editor
             qType = t;
         }
     }
+
+    public delegate void az(object sender, QuestionTypeEventArgs e);
 }

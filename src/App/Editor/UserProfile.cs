@@ -34,14 +34,8 @@ namespace App.Editor
                 {
                     return null;
                 }
-                string text = "";
-                // Every line gets a trailing NewLine, including the last. For ["a","b"] this gives
-                // "a\r\nb\r\n".
-                for (int i = 0; i <= this.lines.Count - 1; i++)
-                {
-                    text = text + this.lines[i] + Environment.NewLine;
-                }
-                return text;
+                // Lines are joined with NewLine between them. For ["a","b"] this gives "a\r\nb".
+                return string.Join(Environment.NewLine, this.lines);
             }
             set
             {
@@ -57,8 +51,7 @@ namespace App.Editor
                     return;
                 }
                 // Splitting with None keeps empty entries, so "a\r\nb\r\n" becomes three lines
-                // with a trailing "". A get/set round trip therefore grows the list by one line
-                // each time.
+                // with a trailing "". A get/set round trip gives back the same lines.
                 foreach (string line in value.Split(new string[]
                 {
                     Environment.NewLine
@@ -75,6 +68,7 @@ namespace App.Editor
 
         public UserProfile(string label)
         {
+            this.Label = label;
         }
 
         public bool IsActive()

@@ -30,9 +30,7 @@ namespace App.Shapes
 
         public RectangleShape(int left, int top, int right, int bottom)
         {
-            // Width and height are taken as absolute values, but left and top stay as given. With
-            // left 50 and right 10, the rectangle starts at x 50 with width 40, not at x 10.
-            this.SetBounds(CreateRect(left, top, Math.Abs(right - left), Math.Abs(bottom - top)));
+            this.SetBounds(FromPoints(new Point(left, top), new Point(right, bottom)));
         }
 
         public override ShapeBase Clone()
@@ -122,10 +120,10 @@ namespace App.Shapes
             }
             else
             {
-                // Hit points ordered clockwise from the top-left corner. This order does not
-                // follow handle numbering, yet points[i] is compared against handle i+1.
-                Point[] points = new Point[]{new Point(this.GetBounds().X, this.GetBounds().Y),new Point(this.GetBounds().X + this.GetBounds().Width
-            /2, this.GetBounds().Y),new Point(this.GetBounds().X + this.GetBounds().Width, this.GetBounds().Y),new Point(this.GetBounds().X + this.GetBounds().Width, this.GetBounds().Y + this.GetBounds().Height/2),new Point(this.GetBounds().X + this.GetBounds().Width, this.GetBounds().Y + this.GetBounds().Height),new Point(this.GetBounds().X + this.GetBounds().Width/2, this.GetBounds().Y + this.GetBounds().Height),new Point(this.GetBounds().X, this.GetBounds().Y + this.GetBounds().Height),new Point(this.GetBounds().X, this.GetBounds().Y + this.GetBounds().Height/2)};
+                // Hit points in handle order: corners 1 to 4, then edge midpoints 5 to 8, so
+                // points[i] is the point of handle i+1.
+                Point[] points = new Point[]{new Point(this.GetBounds().X, this.GetBounds().Y),new Point(this.GetBounds().X + this.GetBounds().Width, this.GetBounds().Y),new Point(this.GetBounds().X + this.GetBounds().Width, this.GetBounds().Y + this.GetBounds().Height),new Point(this.GetBounds().X, this.GetBounds().Y + this.GetBounds().Height),new Point(this.GetBounds().X + this.GetBounds().Width
+            /2, this.GetBounds().Y),new Point(this.GetBounds().X + this.GetBounds().Width, this.GetBounds().Y + this.GetBounds().Height/2),new Point(this.GetBounds().X + this.GetBounds().Width/2, this.GetBounds().Y + this.GetBounds().Height),new Point(this.GetBounds().X, this.GetBounds().Y + this.GetBounds().Height/2)};
                 // When handle squares overlap, a later handle replaces an earlier one only if the
                 // point lies within one square size of its points entry.
                 int handle = -1;

@@ -156,11 +156,14 @@ namespace App.Shapes
                     // With no indexes, or an empty set, every shape is painted as active.
                     // Otherwise only listed keys keep the default colour.
                     if (this.handleIndexes == null || this.handleIndexes.Count == 0 || this.handleIndexes.ContainsKey(key))
+                    {
                         shape.SetFillColor(ShapeBase.GetDefaultColor());
+                        shape.SetPenWidth(ShapeBase.GetInstanceCount());
+                    }
                     else
                     {
-                        // Greying permanently overwrites the shape's colour and pen width. A later
-                        // paint restores the default colour but not the pen width.
+                        // Greying overwrites the shape's colour and pen width; a later paint as
+                        // active restores both defaults.
                         shape.SetFillColor(Color.Silver);
                         shape.SetPenWidth(1);
                     }

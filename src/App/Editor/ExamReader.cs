@@ -1,0 +1,10 @@
+namespace App.Editor
+{
+    public class QstCollection
+    {
+    }
+
+    public class ExamReader
+    {
+    }
+}

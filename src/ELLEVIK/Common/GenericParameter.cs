@@ -1,0 +1,10 @@
+namespace ELLEVIK.Common
+{
+    public class GenericParameter
+    {
+    }
+
+    public enum MediaServerType
+    {
+    }
+}
