@@ -74,7 +74,7 @@ namespace ELLEVIK.Common
             RCOption[] answers = new RCOption[o.Count];
             for (int i = 0; i < o.Count; i++)
             {
-                if (o[i] != null && o[i].isAnswer)
+                if (o[i].isAnswer)
                     answers[i] = o[i];
             }
             return answers;

@@ -1,5 +1,3 @@
-using System.Threading;
-
 namespace ELLEVIK.Common
 {
     /// <summary>
@@ -21,7 +19,7 @@ namespace ELLEVIK.Common
         /// </summary>
         public int _aa()
         {
-            return Interlocked.Increment(ref stamp);
+            return ++stamp;
         }
 
         public int _vCnt()
@@ -35,7 +33,7 @@ namespace ELLEVIK.Common
         public void _sC(bool passed)
         {
             if (!passed)
-                Interlocked.Increment(ref failed);
+                failed++;
         }
     }
 }
