@@ -120,12 +120,8 @@ namespace App.Shapes
             }
             else
             {
-                // Hit points in handle order: corners 1 to 4, then edge midpoints 5 to 8, so
-                // points[i] is the point of handle i+1.
-                Point[] points = new Point[]{new Point(this.GetBounds().X, this.GetBounds().Y),new Point(this.GetBounds().X + this.GetBounds().Width, this.GetBounds().Y),new Point(this.GetBounds().X + this.GetBounds().Width, this.GetBounds().Y + this.GetBounds().Height),new Point(this.GetBounds().X, this.GetBounds().Y + this.GetBounds().Height),new Point(this.GetBounds().X + this.GetBounds().Width
-            /2, this.GetBounds().Y),new Point(this.GetBounds().X + this.GetBounds().Width, this.GetBounds().Y + this.GetBounds().Height/2),new Point(this.GetBounds().X + this.GetBounds().Width/2, this.GetBounds().Y + this.GetBounds().Height),new Point(this.GetBounds().X, this.GetBounds().Y + this.GetBounds().Height/2)};
                 // When handle squares overlap, a later handle replaces an earlier one only if the
-                // point lies within one square size of its points entry.
+                // point lies within one square size of its handle point.
                 int handle = -1;
                 for (int i = 0; i < 8; i++)
                 {
@@ -138,8 +134,8 @@ namespace App.Shapes
                         if (handle == -1) handle = i + 1;
                         else
                         {
-                            int d = Math.Abs(points[i].X - point.X);
-                            int e = Math.Abs(points[i].Y - point.Y);
+                            int d = Math.Abs(this.GetHandlePoint(i + 1).X - point.X);
+                            int e = Math.Abs(this.GetHandlePoint(i + 1).Y - point.Y);
                             if (d <= rectangle.Right - rectangle.Left && e <= rectangle.Bottom - rectangle.Top)
                                 handle = i + 1;
                         }
