@@ -47,6 +47,153 @@ namespace Program.Tests
             };
             Assert.Equal(3, file.questionQuantity);
         }
+
+        static ExamFile TwoSets(out QuestionSet first, out QuestionSet second)
+        {
+            first = new QuestionSet { ELLEVIKQuestionSetTitle = "first" };
+            first.AddQuestion(new Question(ExamQuestionKey.Combination, 0));
+            first.AddQuestion(new Question());
+            second = new QuestionSet { ELLEVIKQuestionSetTitle = "second" };
+            second.AddQuestion(new Question(ExamQuestionKey.Combination, 0));
+            ExamFile file = new ExamFile();
+            file.Items = new List<QuestionSet> { first, second };
+            return file;
+        }
+
+        [Fact]
+        public void Lookups_FindSetsAndQuestionsAcrossTheExam()
+        {
+            QuestionSet first, second;
+            ExamFile file = TwoSets(out first, out second);
+            Assert.Same(second, file.GetItemAt(1));
+            Assert.Same(second, file.GetSectionAt(1));
+            Assert.Same(second, file.GetSectionByName("second"));
+            Assert.Equal(1, file.GetItemIndex("second"));
+            Assert.Equal(1, file.GetItemIndexOf(second));
+            Assert.Equal(2, file.GetSectionCount(0));
+            Assert.Same(first.Questions[1], file.GetQuestion(1));
+            Assert.Same(second.Questions[0], file.GetQuestion(2));
+
+            QuestionSet combinations = file.GetOptionByKey(ExamQuestionKey.Combination);
+            Assert.Equal(new[] { first.Questions[0], second.Questions[0] }, combinations.Questions);
+            Assert.Equal(1, file.CountOptions(ExamQuestionKey.SingleChoice));
+
+            Question added = new Question();
+            Assert.True(file.TryAddQuestion(added));
+            Assert.Same(added, second.GetQuestion(1));
+        }
+
+        [Fact]
+        public void Lookups_GiveNothingForMissingSetsNamesAndIndexes()
+        {
+            QuestionSet first, second;
+            ExamFile file = TwoSets(out first, out second);
+            Assert.Null(file.GetItemAt(2));
+            Assert.Null(file.GetSectionAt(-1));
+            Assert.Null(file.GetSectionByName("third"));
+            Assert.Equal(-1, file.GetItemIndex("third"));
+            Assert.Equal(-1, file.GetItemIndexOf(new QuestionSet()));
+            Assert.Equal(0, file.GetSectionCount(2));
+            Assert.Null(file.GetQuestion(3));
+            Assert.Null(file.GetQuestion(-1));
+
+            ExamFile empty = new ExamFile();
+            Assert.Null(empty.GetItemAt(0));
+            Assert.Equal(-1, empty.GetItemIndex("first"));
+            Assert.Null(empty.GetQuestion(0));
+            Assert.Equal(0, empty.CountOptions(ExamQuestionKey.SingleChoice));
+            Assert.False(empty.TryAddQuestion(new Question()));
+            empty.Items = new List<QuestionSet>();
+            Assert.False(empty.TryAddQuestion(new Question()));
+        }
+
+        [Fact]
+        public void NewExam_HasAFreshGuidAndCreatedDate()
+        {
+            DateTime before = DateTime.Now;
+            ExamFile file = new ExamFile();
+            Assert.NotEqual(Guid.Empty, file.ExamGuid);
+            Assert.NotEqual(file.ExamGuid, new ExamFile().ExamGuid);
+            Assert.InRange(file.ExamCreatedDate, before, DateTime.Now);
+        }
+
+        [Fact]
+        public void IsSupportedVersion_NeedsTwoVersionsAndNotBelowTheMinimum()
+        {
+            ExamFile file = new ExamFile();
+            Assert.True(file.IsSupportedVersion("2.1", "2.0"));
+            Assert.True(file.IsSupportedVersion("2.0", "2.0"));
+            Assert.False(file.IsSupportedVersion("1.0", "2.0"));
+            Assert.False(file.IsSupportedVersion("new", "2.0"));
+            Assert.False(file.IsSupportedVersion("2.0", null));
+        }
+
+        class CountedSet : QuestionSet
+        {
+            public int Disposed;
+
+            protected override void Dispose(bool disposing)
+            {
+                Disposed++;
+                base.Dispose(disposing);
+            }
+        }
+
+        [Fact]
+        public void Dispose_DisposesEachSet()
+        {
+            CountedSet first = new CountedSet(), second = new CountedSet();
+            ExamFile file = new ExamFile();
+            file.Items = new List<QuestionSet> { first, second };
+            file.Dispose();
+            Assert.Equal(1, first.Disposed);
+            Assert.Equal(1, second.Disposed);
+        }
+    }
+
+    public class QuestionSetTests
+    {
+        [Fact]
+        public void Questions_AreAddedFoundFilteredSkippedTruncatedAndCleared()
+        {
+            QuestionSet set = new QuestionSet { ELLEVIKQuestionSetTitle = "set" };
+            Question[] questions = { new Question(), new Question(ExamQuestionKey.Combination, 0), new Question() };
+            Assert.Equal(0, set.AddQuestion(questions[0]));
+            Assert.Equal(1, set.AddQuestion(questions[1], true));
+            Assert.Equal(2, set.AddQuestion(questions[2]));
+            Assert.True(set.HasQuestions());
+            Assert.Same(questions[1], set.GetQuestion(1));
+            Assert.Null(set.GetQuestion(3));
+            Assert.Null(set.GetQuestion(-1));
+
+            QuestionSet single = set.Filter(ExamQuestionKey.SingleChoice);
+            Assert.Equal("set", single.ELLEVIKQuestionSetTitle);
+            Assert.Equal(new[] { questions[0], questions[2] }, single.Questions);
+            Assert.Equal(new[] { questions[1], questions[2] }, set.Skip(1).Questions);
+            Assert.Equal(new[] { questions[0], questions[1] }, set.Truncate(2).Questions);
+            Assert.Equal(questions, set.Truncate(5).Questions);
+            Assert.Equal("set", set.Skip(1).ELLEVIKQuestionSetTitle);
+
+            set.Clear();
+            Assert.False(set.HasQuestions());
+            Assert.False(set.ContainsIndex(0));
+        }
+
+        [Fact]
+        public void EmptySet_HoldsNothing_AndComparesByPosition()
+        {
+            QuestionSet empty = new QuestionSet();
+            Assert.False(empty.HasQuestions());
+            Assert.False(empty.ContainsIndex(0));
+            Assert.Null(empty.GetQuestion(0));
+            empty.Clear();
+            Assert.Empty(empty.Filter(ExamQuestionKey.SingleChoice).Questions);
+
+            QuestionSet later = new QuestionSet { Position = 3 };
+            Assert.True(empty.CompareWith(later) < 0);
+            Assert.True(later.CompareWith(empty) > 0);
+            Assert.Equal(0, later.CompareWith(new QuestionSet { Position = 3 }));
+        }
     }
 
     public class ItemSessionTests

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -295,12 +296,15 @@ namespace App.Editor
 
 		public int AddQuestion(Question q)
 		{
-			return 0;
+			if (Questions == null)
+				Questions = new List<Question>();
+			Questions.Add(q);
+			return Questions.Count - 1;
 		}
 
 		public int AddQuestion(Question q, bool showLink)
 		{
-			return 0;
+			return AddQuestion(q);
 		}
 
 		public void Dispose()
@@ -322,21 +326,23 @@ namespace App.Editor
 
 		public Question GetQuestion(int index)
 		{
-			return null;
+			return ContainsIndex(index) ? Questions[index] : null;
 		}
 
 		public int CompareWith(QuestionSet q)
 		{
-			return 0;
+			return Position.CompareTo(q.Position);
 		}
 
 		public bool HasQuestions()
 		{
-			return true;
+			return questionQuantity > 0;
 		}
 
 		public void Clear()
 		{
+			if (Questions != null)
+				Questions.Clear();
 		}
 
 		public void Reload()
@@ -345,22 +351,33 @@ namespace App.Editor
 
 		public bool ContainsIndex(int index)
 		{
-			return true;
+			return index >= 0 && index < questionQuantity;
 		}
 
 		public QuestionSet Filter(ExamQuestionKey key)
 		{
-			return null;
+			return Pick(all => all.Where(q => q.QuestionType == key));
 		}
 
 		public QuestionSet Skip(int count)
 		{
-			return null;
+			return Pick(all => all.Skip(count));
 		}
 
 		public QuestionSet Truncate(int count)
 		{
-			return null;
+			return Pick(all => all.Take(count));
+		}
+
+		/// <summary>
+		/// A new set with this set's title, holding the same Question objects that pick keeps.
+		/// </summary>
+		private QuestionSet Pick(Func<IEnumerable<Question>, IEnumerable<Question>> pick)
+		{
+			QuestionSet set = new QuestionSet();
+			set.ELLEVIKQuestionSetTitle = ELLEVIKQuestionSetTitle;
+			set.Questions = new List<Question>(pick(Questions ?? new List<Question>()));
+			return set;
 		}
 	}
 }

@@ -349,8 +349,8 @@ namespace App.Editor {
 			}
 		}
 		/// <summary>
-		/// The released, expired and created dates read as DateTime.MinValue until set; the created
-		/// date has no setter. IsBeforeDate, which always returns true, cannot be used to tell these
+		/// The released and expired dates read as DateTime.MinValue until set; the created date has
+		/// no setter and is taken when a new exam is made. IsBeforeDate, which always returns true, cannot be used to tell these
 		/// dates apart.
 		/// </summary>
 		[Category("Information")]
@@ -424,11 +424,13 @@ namespace App.Editor {
 			}
 		}
 		/// <summary>
-		/// Leaves every field at its type default: the Items list is null, the dates are
-		/// DateTime.MinValue, and the Guid is Guid.Empty.
+		/// A new exam takes a new Guid and the current time as its created date; the Items list
+		/// stays null.
 		/// </summary>
 		public ExamFile()
 		{
+			examGuid = NewExamGuid();
+			createdDate = GetNowStamp();
 		}
 		/// <summary>
 		/// The reader argument is not read or stored.
@@ -456,8 +458,9 @@ namespace App.Editor {
 			return null;
 		}
 		/// <summary>
-		/// The lookup methods from here to GetItemAt always return null whatever the arguments.
-		/// Callers must treat each result as possibly absent.
+		/// The lookup methods from here to GetItemAt give null for what they do not find;
+		/// FindQuestion, FindQuestionAt, GetOption and GetSection always return null whatever the
+		/// arguments. Callers must treat each result as possibly absent.
 		/// </summary>
 		public Question FindQuestion(Guid id)
 		{
@@ -467,8 +470,18 @@ namespace App.Editor {
 		{
 			return null;
 		}
+		/// <summary>
+		/// Counts through the question sets in order.
+		/// </summary>
 		public Question GetQuestion(int index)
 		{
+			if (Items != null)
+				foreach (QuestionSet item in Items)
+				{
+					if (item.ContainsIndex(index))
+						return item.GetQuestion(index);
+					index -= item.questionQuantity;
+				}
 			return null;
 		}
 		public QuestionSet GetOption(string name, int index)
@@ -477,11 +490,16 @@ namespace App.Editor {
 		}
 		public QuestionSet GetOptionByKey(ExamQuestionKey key)
 		{
-			return null;
+			QuestionSet found = new QuestionSet();
+			if (Items != null)
+				foreach (QuestionSet item in Items)
+					foreach (Question question in item.Filter(key).Questions)
+						found.AddQuestion(question);
+			return found;
 		}
 		public int CountOptions(ExamQuestionKey key)
 		{
-			return 0;
+			return GetOptionByKey(key).questionQuantity;
 		}
 		public QuestionSet GetSection(int section, int index)
 		{
@@ -489,41 +507,49 @@ namespace App.Editor {
 		}
 		public QuestionSet GetSectionByName(string name)
 		{
-			return null;
+			return GetItemAt(GetItemIndex(name));
 		}
 		public QuestionSet GetSectionAt(int index)
 		{
-			return null;
+			return GetItemAt(index);
 		}
 		public int GetSectionCount(int index)
 		{
-			return 0;
+			QuestionSet item = GetItemAt(index);
+			return item == null ? 0 : item.questionQuantity;
 		}
 		public QuestionSet GetItemAt(int index)
 		{
-			return null;
+			return Items != null && index >= 0 && index < Items.Count ? Items[index] : null;
 		}
 		/// <summary>
-		/// Like GetQuestionIndex, these always return 0 and never a negative "not found" value.
+		/// Unlike GetQuestionIndex, these give -1 for "not found". A set's name is its title.
 		/// </summary>
 		public int GetItemIndex(string name)
 		{
-			return 0;
+			return Items == null ? -1 : Items.FindIndex(item => item.ELLEVIKQuestionSetTitle == name);
 		}
 		public int GetItemIndexOf(QuestionSet item)
 		{
-			return 0;
+			return Items == null ? -1 : Items.IndexOf(item);
 		}
 		/// <summary>
-		/// The Try and validation methods from here to IsSupportedVersion always return true and
-		/// leave the arguments untouched.
+		/// TryAssign, IsValidName and IsSupported always return true and leave the arguments
+		/// untouched.
 		/// </summary>
 		public bool TryAssign(string name, string value, Question question)
 		{
 			return true;
 		}
+		/// <summary>
+		/// Adds the question to the last question set; false when there is none.
+		/// </summary>
 		public bool TryAddQuestion(Question question)
 		{
+			QuestionSet last = GetItemAt(Items == null ? -1 : Items.Count - 1);
+			if (last == null)
+				return false;
+			last.AddQuestion(question);
 			return true;
 		}
 		public bool IsValidName(string name)
@@ -534,9 +560,13 @@ namespace App.Editor {
 		{
 			return true;
 		}
+		/// <summary>
+		/// False unless both parse as versions and version is not below minimum.
+		/// </summary>
 		public bool IsSupportedVersion(string version, string minimum)
 		{
-			return true;
+			Version parsed, least;
+			return Version.TryParse(version, out parsed) && Version.TryParse(minimum, out least) && parsed >= least;
 		}
 		/// <summary>
 		/// The layout setters store nothing. Calling them has no effect on later reads.
@@ -554,18 +584,23 @@ namespace App.Editor {
 		{
 			return true;
 		}
-		/// <summary>
-		/// Dispose(bool) is not called from here, and neither method releases anything.
-		/// </summary>
 		public void Dispose()
 		{
-		}
-		protected virtual void Dispose(bool disposing)
-		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
 		}
 		/// <summary>
-		/// The static helpers below return fixed values: true, 0, null, or the matching FieldCache
-		/// default. They do not depend on their arguments.
+		/// Disposes each question set of Items.
+		/// </summary>
+		protected virtual void Dispose(bool disposing)
+		{
+			if (disposing && Items != null)
+				foreach (QuestionSet item in Items)
+					item.Dispose();
+		}
+		/// <summary>
+		/// The static helpers below, but for GetNowStamp and NewExamGuid, return fixed values: true,
+		/// 0, null, or the matching FieldCache default. They do not depend on their arguments.
 		/// </summary>
 		internal static bool CanPrint()
 		{
@@ -593,14 +628,14 @@ namespace App.Editor {
 		}
 		internal static DateTime GetNowStamp()
 		{
-			return FieldCache.DefaultDate;
+			return DateTime.Now;
 		}
 		internal static void ResetState(object value)
 		{
 		}
 		internal static Guid NewExamGuid()
 		{
-			return FieldCache.DefaultGuid;
+			return Guid.NewGuid();
 		}
 		internal static int GetSlotIndex(object value)
 		{
