@@ -233,8 +233,14 @@ namespace App.Editor
 		{
 		}
 
-		public QuestionSet(QstCollection other)
+		public QuestionSet(ὧὧὧὧὧὧ other)
 		{
+			ELLEVIKQuestionSetTitle = other.Title;
+			ELLEVIKQuestionSetTimeLimitation = other.TimeLimit;
+			Revision = other.Revision;
+			if (other.Questions != null)
+				foreach (ὨὨὨὨὨὨ ro in other.Questions)
+					AddQuestion(new Question(ro));
 		}
 
 		[Category("Information")]
@@ -289,9 +295,15 @@ namespace App.Editor
 			}
 		}
 
-		public QstCollection ExportData()
+		public ὧὧὧὧὧὧ ExportData()
 		{
-			return null;
+			ὧὧὧὧὧὧ data = new ὧὧὧὧὧὧ();
+			data.Title = ELLEVIKQuestionSetTitle;
+			data.TimeLimit = ELLEVIKQuestionSetTimeLimitation;
+			data.Revision = Revision;
+			if (HasQuestions())
+				data.Questions = Questions.ConvertAll(q => q.ToOption());
+			return data;
 		}
 
 		public int AddQuestion(Question q)

@@ -433,17 +433,72 @@ namespace App.Editor {
 			createdDate = GetNowStamp();
 		}
 		/// <summary>
-		/// The reader argument is not read or stored.
+		/// Takes the details and question sets of a stored exam file.
 		/// </summary>
-		public ExamFile(ExamReader reader)
+		public ExamFile(ὣὣὣὣὣὣ reader)
 		{
+			allowPause = reader.ecp;
+			allowReview = reader.ecr;
+			allowPrint = reader.eap;
+			allowMark = reader.eca;
+			allowExport = reader.etp;
+			controlEnabled = reader.ecs;
+			timeLimit = reader.ect;
+			scheme = reader.s;
+			code = reader.c;
+			title = reader.et;
+			fileVersion = reader.v;
+			language = reader.l;
+			vendor = reader.ev;
+			vendorUrl = reader.evu;
+			creator = reader.ec;
+			creatorUrl = reader.ecu;
+			creatorContact = reader.ecc;
+			author = reader.ea;
+			description1 = reader.eda1;
+			description2 = reader.eda2;
+			releasedDate = reader.r;
+			expiredDate = reader.eed;
+			fullScore = reader.ef;
+			passScore = reader.ep;
+			createdDate = reader.cd;
+			examGuid = reader.g;
+			Items = reader.e == null ? null : reader.e.ConvertAll(set => new QuestionSet(set));
 		}
 		/// <summary>
-		/// Always returns null. Callers must handle a missing reader.
+		/// The stored form of this exam file, its question sets included.
 		/// </summary>
-		public ExamReader CreateReader()
+		public ὣὣὣὣὣὣ CreateReader()
 		{
-			return null;
+			ὣὣὣὣὣὣ reader = new ὣὣὣὣὣὣ();
+			reader.ecp = ExamControlAllowPause;
+			reader.ecr = ExamControlAllowReview;
+			reader.eap = ExamControlAllowPrint;
+			reader.eca = ExamControlAllowMark;
+			reader.etp = ExamControlAllowExportToPDF;
+			reader.ecs = ControlEnabled;
+			reader.ect = ExamControlTestingTimeLimitation;
+			reader.s = ExamScheme;
+			reader.c = ExamCode;
+			reader.et = ExamTitle;
+			reader.v = ExamFileVersion;
+			reader.l = ExamLanguage;
+			reader.ev = ExamVendor;
+			reader.evu = ExamVendorURL;
+			reader.ec = ExamCreator;
+			reader.ecu = ExamCreatorURL;
+			reader.ecc = ExamCreatorContact;
+			reader.ea = ExamAuthor;
+			reader.eda1 = ExamDescriptionAdditional1;
+			reader.eda2 = ExamDescriptionAdditional2;
+			reader.r = ExamReleasedDate;
+			reader.eed = ExamExpiredDate;
+			reader.ef = ExamFullScore;
+			reader.ep = ExamPassScore;
+			reader.cd = ExamCreatedDate;
+			reader.g = ExamGuid;
+			reader.e = Items == null ? null : Items.ConvertAll(item => item.ExportData());
+			return reader;
 		}
 		/// <summary>
 		/// Always returns 0 for any name, including null. Index 0 is therefore ambiguous between

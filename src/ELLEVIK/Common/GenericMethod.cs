@@ -11,32 +11,35 @@ namespace ELLEVIK.Common
 	public class GenericMethod : ISerializable
 	{
 		/// <summary>
-		/// Private version field. Because GetObjectData writes nothing, it is neither saved nor
-		/// restored.
+		/// Private version field, saved and restored with the others.
 		/// </summary>
 		private int sVer;
 		public List<GenericParameter> Records;
 		public string Title;
-		/// <summary>
-		/// Records, Title and Lookup are never written by GetObjectData and never read back by the
-		/// deserialization constructor. After a round trip they are null.
-		/// </summary>
 		public Dictionary<int, int> Lookup;
 		public GenericMethod()
 		{
 		}
 		/// <summary>
-		/// Required by ISerializable for deserialization. It reads nothing from info, so every
-		/// field keeps its default.
+		/// Required by ISerializable for deserialization. It reads back each field that
+		/// GetObjectData writes.
 		/// </summary>
 		protected GenericMethod(SerializationInfo info, StreamingContext context)
 		{
+			this.sVer = (int)info.GetValue("sVer", typeof(int));
+			this.Records = (List<GenericParameter>)info.GetValue("Records", typeof(List<GenericParameter>));
+			this.Title = (string)info.GetValue("Title", typeof(string));
+			this.Lookup = (Dictionary<int, int>)info.GetValue("Lookup", typeof(Dictionary<int, int>));
 		}
 		/// <summary>
-		/// Writes no entries, so the serialized form carries only the type.
+		/// Writes sVer and every field, each under the field's own name.
 		/// </summary>
 		public void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
+			info.AddValue("sVer", this.sVer);
+			info.AddValue("Records", this.Records);
+			info.AddValue("Title", this.Title);
+			info.AddValue("Lookup", this.Lookup);
 		}
 		internal static void ClearRecord(object record)
 		{

@@ -1,5 +1,8 @@
+using System;
+
 namespace ELLEVIK.Common
 {
+    [Serializable]
     public class GenericParameter
     {
     }

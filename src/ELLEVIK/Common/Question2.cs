@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace ELLEVIK.Common
@@ -11,6 +12,7 @@ namespace ELLEVIK.Common
     /// <summary>
     /// The text of a question, its options text and score, and its option list.
     /// </summary>
+    [Serializable]
     public class Question2
     {
         public string QuestionContent;
@@ -29,6 +31,7 @@ namespace ELLEVIK.Common
         }
     }
 
+    [Serializable]
     public class QuestionList
     {
         public string URL;
@@ -44,11 +47,13 @@ namespace ELLEVIK.Common
         public string con;
     }
 
+    [Serializable]
     public class RCOption
     {
         public bool isAnswer;
     }
 
+    [Serializable]
     public class RCOptionCollection
     {
         public List<RCOption> o = new List<RCOption>();

@@ -3,10 +3,6 @@ using System.Runtime.Serialization;
 
 namespace ELLEVIK.Common
 {
-    /// <summary>
-    /// Like its container, the custom serialization members here are empty, so i, s and k are not
-    /// written or read back.
-    /// </summary>
     [Serializable()]
     public class ὦὦὦὦὦὦ : ISerializable
     {
@@ -23,11 +19,19 @@ namespace ELLEVIK.Common
           context)
           : base()
         {
+            this.sVer = (Int32)info.GetValue("sVer", typeof(Int32));
+            this.i = (int)info.GetValue("i", typeof(int));
+            this.s = (string)info.GetValue("s", typeof(string));
+            this.k = (string)info.GetValue("k", typeof(string));
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext
           context)
         {
+            info.AddValue("sVer", this.sVer);
+            info.AddValue("i", this.i);
+            info.AddValue("s", this.s);
+            info.AddValue("k", this.k);
         }
     }
 }

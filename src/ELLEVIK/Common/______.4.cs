@@ -1,8 +1,12 @@
+using System;
+using System.Collections.Generic;
+
 namespace ELLEVIK.Common
 {
     /// <summary>
     /// The stored form of a question, as Question.ToOption gives it.
     /// </summary>
+    [Serializable]
     public class ὨὨὨὨὨὨ
     {
         public ExamQuestionKey QuestionType;
@@ -16,10 +20,19 @@ namespace ELLEVIK.Common
         public string qCorrection;
     }
 
+    /// <summary>
+    /// The stored form of a question set, as QuestionSet.ExportData gives it.
+    /// </summary>
+    [Serializable]
     public class ὧὧὧὧὧὧ
     {
+        public string Title;
+        public int TimeLimit;
+        public int Revision;
+        public List<ὨὨὨὨὨὨ> Questions;
     }
 
+    [Serializable]
     public class ὡὡὡὡὡὡ
     {
     }

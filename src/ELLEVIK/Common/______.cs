@@ -4,10 +4,6 @@ using System.Runtime.Serialization;
 
 namespace ELLEVIK.Common
 {
-    /// <summary>
-    /// The serialization constructor and GetObjectData are empty, so a round trip through a
-    /// formatter restores none of these fields, including the list.
-    /// </summary>
     [Serializable()]
     public class ὥὥὥὥὥὥ : ISerializable
     {
@@ -22,11 +18,15 @@ namespace ELLEVIK.Common
           context)
           : base()
         {
+            this.sVer = (Int32)info.GetValue("sVer", typeof(Int32));
+            this.l = (List<ὦὦὦὦὦὦ>)info.GetValue("l", typeof(List<ὦὦὦὦὦὦ>));
         }
 
         public void GetObjectData(SerializationInfo info, StreamingContext
           context)
         {
+            info.AddValue("sVer", this.sVer);
+            info.AddValue("l", this.l);
         }
     }
 }

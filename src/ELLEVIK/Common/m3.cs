@@ -86,12 +86,49 @@ namespace ELLEVIK.Common
         {
         }
 
-        /// <summary>
-        /// Writes and reads nothing, so no field survives a serialization round trip.
-        /// </summary>
-        protected CommonData(SerializationInfo info, StreamingContext context) { }
+        protected CommonData(SerializationInfo info, StreamingContext context)
+        {
+            this.sVer = (int)info.GetValue("sVer", typeof(int));
+            this.id = (int)info.GetValue("id", typeof(int));
+            this.Query = (ExamQuestionKey)info.GetValue("Query", typeof(ExamQuestionKey));
+            this.Owner = (MediaServerType)info.GetValue("Owner", typeof(MediaServerType));
+            this.Title = (string)info.GetValue("Title", typeof(string));
+            this.Subtitle = (string)info.GetValue("Subtitle", typeof(string));
+            this.Summary = (string)info.GetValue("Summary", typeof(string));
+            this.Kind = (int)info.GetValue("Kind", typeof(int));
+            this.Label = (string)info.GetValue("Label", typeof(string));
+            this.Contexts = (List<Config>)info.GetValue("Contexts", typeof(List<Config>));
+            this.Category = (string)info.GetValue("Category", typeof(string));
+            this.Priority = (int)info.GetValue("Priority", typeof(int));
+            this.ChildCount = (int)info.GetValue("ChildCount", typeof(int));
+            this.Endpoint = (string)info.GetValue("Endpoint", typeof(string));
+            this.IsRetired = (bool)info.GetValue("IsRetired", typeof(bool));
+            this.Token = (Guid)info.GetValue("Token", typeof(Guid));
+            this.CreatedStamp = (int)info.GetValue("CreatedStamp", typeof(int));
+            this.ExpiresStamp = (int)info.GetValue("ExpiresStamp", typeof(int));
+        }
 
-        public void GetObjectData(SerializationInfo info, StreamingContext context) { }
+        public void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            info.AddValue("sVer", this.sVer);
+            info.AddValue("id", this.id);
+            info.AddValue("Query", this.Query);
+            info.AddValue("Owner", this.Owner);
+            info.AddValue("Title", this.Title);
+            info.AddValue("Subtitle", this.Subtitle);
+            info.AddValue("Summary", this.Summary);
+            info.AddValue("Kind", this.Kind);
+            info.AddValue("Label", this.Label);
+            info.AddValue("Contexts", this.Contexts);
+            info.AddValue("Category", this.Category);
+            info.AddValue("Priority", this.Priority);
+            info.AddValue("ChildCount", this.ChildCount);
+            info.AddValue("Endpoint", this.Endpoint);
+            info.AddValue("IsRetired", this.IsRetired);
+            info.AddValue("Token", this.Token);
+            info.AddValue("CreatedStamp", this.CreatedStamp);
+            info.AddValue("ExpiresStamp", this.ExpiresStamp);
+        }
     }
 
 }
