@@ -115,6 +115,42 @@ namespace Program.Tests
         }
     }
 
+    public class DrawListTests
+    {
+        [Fact]
+        public void Shapes_AreKeptInOrder_AndOnlyTheVisibleOnesDraw()
+        {
+            DrawList list = new DrawList();
+            Assert.False(list.HasItems());
+            RectangleShape first = new RectangleShape(0, 0, 5, 5), shown = new RectangleShape(50, 10, 70, 30),
+                last = new RectangleShape(0, 90, 5, 95), hidden = new RectangleShape(10, 50, 30, 70);
+            list.Add(first);
+            list.Add(last);
+            list.Insert(1, shown);
+            Assert.Equal(new ShapeBase[] { first, shown, last }, list.Entries);
+            list.Replace(2, hidden);
+            list.RemoveAt(0);
+            Assert.Same(shown, list[0]);
+            Assert.Same(hidden, list.FindItem(1));
+            Assert.Null(list.FindItem(2));
+            Assert.Null(list.FindItem(-1));
+            Assert.Equal(2, list.LayerCount);
+
+            shown.SetFillColor(Color.Red);
+            hidden.SetFillColor(Color.Red);
+            hidden.SetIsVisible(false);
+            using (Bitmap bitmap = new Bitmap(100, 100))
+            {
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                    list.Draw(graphics);
+                Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(60, 10).ToArgb());
+                Assert.Equal(0, bitmap.GetPixel(20, 50).ToArgb());
+            }
+            list.Reset();
+            Assert.False(list.HasItems());
+        }
+    }
+
     public class RectangleShapeTests
     {
         [Fact]

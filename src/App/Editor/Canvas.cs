@@ -414,14 +414,40 @@ namespace App.Shapes
 
 		public override void HandleMouseDown(ShapeCanvas canvas, MouseEventArgs e)
 		{
+			if (e.Button != MouseButtons.Left)
+				return;
+			mCanvasfield = canvas;
+			mStartfield = e.Location;
+			mEndfield = e.Location;
 		}
 
 		public override void HandleMouseMove(ShapeCanvas canvas, MouseEventArgs e)
 		{
+			if (mCanvasfield != null && e.Button == MouseButtons.Left)
+				mEndfield = e.Location;
 		}
 
+		/// <summary>
+		/// Selects every shape that the canvas paints and that the dragged frame touches.
+		/// </summary>
 		public override void HandleMouseUp(ShapeCanvas canvas, MouseEventArgs e)
 		{
+			ShapeCanvas target = mCanvasfield as ShapeCanvas;
+			if (target == null)
+				return;
+			Rectangle frame = RectangleShape.FromPoints(mStartfield, mEndfield);
+			DrawList selection = new DrawList();
+			Dictionary<int, int> source = target.GetHandleMap() ?? target.GetHandleIndexes();
+			if (source != null && target.GetStyle() != null)
+				foreach (int key in source.Keys)
+				{
+					ShapeBase shape = target.GetStyle()[key];
+					if (shape != null && shape.GetIsVisible() && shape.IntersectsWith(frame))
+						selection.Add(shape);
+				}
+			target.SetSelection(selection);
+			target.Invalidate();
+			mCanvasfield = null;
 		}
 	}
 }

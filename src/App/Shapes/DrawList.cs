@@ -21,14 +21,24 @@ namespace App.Shapes
 
         public DrawList()
         {
+            this.Items = new List<ShapeBase>();
         }
 
+        /// <summary>
+        /// Each visible shape draws itself, in list order.
+        /// </summary>
         public void Draw(Graphics graphics)
         {
+            foreach (ShapeBase shape in this.Items)
+            {
+                if (shape.GetIsVisible())
+                    shape.Draw(graphics);
+            }
         }
 
         public void Reset()
         {
+            this.Items.Clear();
         }
 
         public bool IsVisible()
@@ -37,8 +47,7 @@ namespace App.Shapes
         }
 
         /// <summary>
-        /// Reads Items directly, so Items must be assigned first; the constructor leaves it null,
-        /// and reading this before then throws NullReferenceException.
+        /// Reads Items directly, which the constructor creates.
         /// </summary>
         public int LayerCount
         {
@@ -52,13 +61,21 @@ namespace App.Shapes
         {
             get
             {
-                return null;
+                return this.Items[index];
             }
         }
 
+        /// <summary>
+        /// Returns null instead of throwing for a bad index.
+        /// </summary>
         public ShapeBase FindItem(int index)
         {
-            return null;
+            if (index < 0 || index >= this.Items.Count)
+            {
+                return null;
+            }
+
+            return this.Items[index];
         }
 
         public int SelectedIndex
@@ -73,24 +90,28 @@ namespace App.Shapes
         {
             get
             {
-                return null;
+                return this.Items;
             }
         }
 
         public void Add(ShapeBase shape)
         {
+            this.Items.Add(shape);
         }
 
         public void Insert(int index, ShapeBase shape)
         {
+            this.Items.Insert(index, shape);
         }
 
         public void Replace(int index, ShapeBase shape)
         {
+            this.Items[index] = shape;
         }
 
         public void RemoveAt(int index)
         {
+            this.Items.RemoveAt(index);
         }
 
         public void Flush()
@@ -111,7 +132,7 @@ namespace App.Shapes
 
         public bool HasItems()
         {
-            return true;
+            return this.Items.Count > 0;
         }
 
         public bool IsEnabled()
