@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using App.Editor;
 using ELLEVIK.Common;
 using Xunit;
@@ -248,6 +250,21 @@ namespace Program.Tests
             profile.Label = profile.Label;
             Assert.Equal(label, profile.Label);
             Assert.Equal(2, profile.Priority);
+        }
+    }
+
+    public class NativeMethodsTests
+    {
+        [Fact]
+        public void GetScrollCode_GivesTheScrollBarCodeOfEachEvent()
+        {
+            ScrollEventType[] events = { ScrollEventType.SmallDecrement, ScrollEventType.SmallIncrement,
+                ScrollEventType.LargeDecrement, ScrollEventType.LargeIncrement, ScrollEventType.ThumbPosition,
+                ScrollEventType.ThumbTrack, ScrollEventType.First, ScrollEventType.Last, ScrollEventType.EndScroll };
+            int[] codes = { NativeMethods.ScrollLineUp, NativeMethods.ScrollLineDown, NativeMethods.ScrollPageUp,
+                NativeMethods.ScrollPageDown, NativeMethods.ScrollThumbPosition, NativeMethods.ScrollThumbTrack,
+                NativeMethods.ScrollTop, NativeMethods.ScrollBottom, NativeMethods.ScrollEnd };
+            Assert.Equal(codes, events.Select(NativeMethods.GetScrollCode));
         }
     }
 

@@ -149,7 +149,21 @@ public class NativeMethods
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static int GetScrollCode(ScrollEventType pEventType)
-        { return default(int); }
+        {
+			switch (pEventType)
+			{
+				case ScrollEventType.SmallDecrement: return ScrollLineUp;
+				case ScrollEventType.SmallIncrement: return ScrollLineDown;
+				case ScrollEventType.LargeDecrement: return ScrollPageUp;
+				case ScrollEventType.LargeIncrement: return ScrollPageDown;
+				case ScrollEventType.ThumbPosition: return ScrollThumbPosition;
+				case ScrollEventType.ThumbTrack: return ScrollThumbTrack;
+				case ScrollEventType.First: return ScrollTop;
+				case ScrollEventType.Last: return ScrollBottom;
+				case ScrollEventType.EndScroll: return ScrollEnd;
+			}
+			return default(int);
+        }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void Release(object value)

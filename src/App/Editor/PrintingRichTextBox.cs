@@ -74,15 +74,40 @@ public class PrintingRichTextBox : System.Windows.Forms.RichTextBox
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public int FormatRange(bool measureOnly, PrintPageEventArgs e, int charFrom, int charTo)
 	{
-        return 0;
+		// Lays out or measures the characters charFrom to charTo on the page, and gives the first
+		// character that did not fit.
+		IntPtr hdc = e.Graphics.GetHdc();
+		PrintState state = new PrintState();
+		state.WindowHandle = hdc;
+		state.OwnerHandle = hdc;
+		state.Margins.Left = ScaleValue(e.MarginBounds.Left);
+		state.Margins.Top = ScaleValue(e.MarginBounds.Top);
+		state.Margins.Right = ScaleValue(e.MarginBounds.Right);
+		state.Margins.Bottom = ScaleValue(e.MarginBounds.Bottom);
+		state.PageBounds.Left = ScaleValue(e.PageBounds.Left);
+		state.PageBounds.Top = ScaleValue(e.PageBounds.Top);
+		state.PageBounds.Right = ScaleValue(e.PageBounds.Right);
+		state.PageBounds.Bottom = ScaleValue(e.PageBounds.Bottom);
+		state.LineSpan.Start = charFrom;
+		state.LineSpan.End = charTo;
+		IntPtr lParam = Marshal.AllocCoTaskMem(Marshal.SizeOf(state));
+		Marshal.StructureToPtr(state, lParam, false);
+		int res = SendMessage(Handle, EmFormatRange, measureOnly ? 0 : 1, lParam);
+		Marshal.FreeCoTaskMem(lParam);
+		e.Graphics.ReleaseHdc(hdc);
+		return res;
 	}
 
+		/// <summary>
+		/// Hundredths of an inch to twips.
+		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private int ScaleValue(int value)
-		{ return 0; }
+		{ return (int)(value * 14.4); }
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void ClearFormatCache() {
+			SendMessage(Handle, EmFormatRange, 0, IntPtr.Zero);
 		}
 
 		#region properties
