@@ -43,8 +43,8 @@ namespace App.Editor {
 		private Guid examGuid;
 		public object Notes;
 		/// <summary>
-		/// Question sets of the exam. Nothing in this class creates the list, so it stays null
-		/// until a caller assigns it.
+		/// Question sets of the exam. Only the stored-form constructor creates the list, so it
+		/// stays null until a caller assigns it.
 		/// </summary>
 		public List<QuestionSet> Items;
 		public object Attachments;
@@ -350,8 +350,8 @@ namespace App.Editor {
 		}
 		/// <summary>
 		/// The released and expired dates read as DateTime.MinValue until set; the created date has
-		/// no setter and is taken when a new exam is made. IsBeforeDate, which always returns true, cannot be used to tell these
-		/// dates apart.
+		/// no setter and is taken when a new exam is made. IsBeforeDate, which always returns true,
+		/// cannot be used to tell these dates apart.
 		/// </summary>
 		[Category("Information")]
 		public DateTime ExamReleasedDate
