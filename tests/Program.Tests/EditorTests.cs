@@ -212,30 +212,35 @@ namespace Program.Tests
                 new RowRecord(8, new[] { "2", "Bob", "75" }, null),
             };
             ItemSession session = new ItemSession(rows);
-            Assert.Equal(4, session.Items.Count);
-            Assert.Equal("score", session.GetItem(1).ToString());
-            Assert.Equal(2, session.GetItem(1).Ordinal);
-            Assert.Equal(3, session.FindItemIndex("2 Bob 75"));
+            Assert.Equal(5, session.Items.Count);
+            Assert.Equal("score", session.GetItem(2).ToString());
+            Assert.Equal(4, session.GetItem(2).Ordinal);
+            Assert.Equal(4, session.FindItemIndex("2 Bob 75"));
             Assert.Equal(-1, session.FindItemIndex("nobody"));
-            Assert.Null(session.GetItem(4));
+            Assert.Null(session.GetItem(5));
             Assert.Null(session.GetItem(-1));
 
             RowSet context = session.GetContext();
-            Assert.Equal(new[] { "name" }, context.headRdold);
-            Assert.Equal(3, context.datRdold.Length);
-            Assert.Equal(new[] { "score" }, context.datRdold[0].Fields);
-            Assert.Equal(7, context.datRdold[1].Ck);
-            Assert.Equal(new[] { "1", "Ann", "90" }, context.datRdold[1].Fields);
-            Assert.Equal("first", context.datRdold[1].XtraData);
-            Assert.Equal(8, context.datRdold[2].Ck);
+            Assert.Equal(new[] { "id", "name", "score" }, context.headRdold);
+            Assert.Equal(2, context.datRdold.Length);
+            Assert.Equal(7, context.datRdold[0].Ck);
+            Assert.Equal(new[] { "1", "Ann", "90" }, context.datRdold[0].Fields);
+            Assert.Equal("first", context.datRdold[0].XtraData);
+            Assert.Equal(8, context.datRdold[1].Ck);
         }
 
         [Fact]
-        public void HeaderWithoutSeparator_MakesNoHeaderItems()
+        public void SingleFieldHeaderOrNone_GoesBackThroughGetContextAsGiven()
         {
             RowSet rows = new RowSet();
             rows.headRdold = new[] { "only" };
-            Assert.Empty(new ItemSession(rows).Items);
+            Assert.Equal(new[] { "only" }, new ItemSession(rows).GetContext().headRdold);
+
+            rows.headRdold = null;
+            rows.datRdold = new[] { new RowRecord(1, new[] { "a" }, null), new RowRecord(2, new[] { "b" }, null) };
+            RowSet context = new ItemSession(rows).GetContext();
+            Assert.Null(context.headRdold);
+            Assert.Equal(2, context.datRdold.Length);
         }
     }
 
@@ -250,6 +255,7 @@ namespace Program.Tests
             profile.Label = profile.Label;
             Assert.Equal(label, profile.Label);
             Assert.Equal(2, profile.Priority);
+            Assert.Equal(0, new UserProfile().GetCount());
         }
     }
 

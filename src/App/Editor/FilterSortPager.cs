@@ -7,8 +7,8 @@ using System.Windows.Forms;
 namespace App.Editor
 {
     /// <summary>
-    /// Holds one item per header field followed by one per non-null data record; GetContext treats
-    /// the first item as the header.
+    /// Holds one item per header field followed by one per non-null data record; GetContext turns
+    /// the header items back into the header.
     /// </summary>
     public class ItemSession : IDisposable
     {
@@ -31,15 +31,12 @@ namespace App.Editor
             if (a.headRdold != null)
             {
                 string fldr = string.Join("·", a.headRdold);
-                // Only the text after the first separator becomes header items, so the leading
-                // header field is dropped; with no separator, or one at position zero, no header
-                // items are made.
-                int fi = fldr.IndexOf('·') > 0 ? fldr.IndexOf('·') : 0;
-                if (fi > 0)
+                // Every header field becomes a header item; an empty header makes none.
+                if (a.headRdold.Length > 0)
                 {
                     // For header fields "a","b","c" the joined text is "a·b·c" and this yields
-                    // "b","c".
-                    string[] newfldr = fldr.Substring(fi + 1).Split('·');
+                    // "a","b","c".
+                    string[] newfldr = fldr.Split('·');
                     int fll, fln = newfldr.Length;
                     for (fll = 0; fll < fln; fll++)
                     {
@@ -77,12 +74,12 @@ namespace App.Editor
                 SessionItem row = Items[i];
                 RowRecord info = row.GetInfo();
 
-                // The first item always becomes the header, whether or not the session was built
-                // with one; with no header the first data record ends up as the header.
-                if (i == 0)
+                // Header items hold a single field name; each adds one field to the header, so a
+                // session built without a header gives none back.
+                if (row.Payload is string)
                 {
-                    xlst.headRdold = new string[info.Fields.Length];
-                    info.Fields.CopyTo(xlst.headRdold, 0);
+                    Array.Resize(ref xlst.headRdold, xlst.headRdold == null ? 1 : xlst.headRdold.Length + 1);
+                    xlst.headRdold[xlst.headRdold.Length - 1] = info.Fields[0];
                     continue;
                 }
 

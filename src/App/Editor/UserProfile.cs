@@ -97,11 +97,11 @@ namespace App.Editor
         }
 
         /// <summary>
-        /// Unlike Priority, this has no null check and throws until Label has been set once.
+        /// Like Priority, this reports 0 until Label has been set once.
         /// </summary>
         public int GetCount()
         {
-            return this.lines.Count;
+            return this.lines == null ? 0 : this.lines.Count;
         }
 
         public QuestionSet Resolve(ExamFile file)
