@@ -101,7 +101,7 @@ namespace App.Editor
         /// </summary>
         public int GetCount()
         {
-            return this.lines == null ? 0 : this.lines.Count;
+            return this.Priority;
         }
 
         public QuestionSet Resolve(ExamFile file)
