@@ -377,7 +377,7 @@ namespace App.Editor
             return ro;
         }
 
-        public event az TypeChanged;
+        public event QuestionTypeEventHandler TypeChanged;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetMarked(Boolean value)

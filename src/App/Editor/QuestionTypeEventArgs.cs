@@ -29,5 +29,5 @@ namespace App.Editor
         }
     }
 
-    public delegate void az(object sender, QuestionTypeEventArgs e);
+    public delegate void QuestionTypeEventHandler(object sender, QuestionTypeEventArgs e);
 }
