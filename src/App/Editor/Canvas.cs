@@ -221,11 +221,11 @@ namespace App.Editor
 
 		private object mELLEVIKQuestionSetTitlefield;
 
-		private int pAbortCtrlAPIfield;
+		private int mRevisionfield;
 
 		public List<Question> Questions;
 
-		private int cntField;
+		private int mELLEVIKQuestionSetTimeLimitationfield;
 
 		private bool mDisposedfield;
 
@@ -274,11 +274,11 @@ namespace App.Editor
 		{
 			get 
 			{ 
-				return pAbortCtrlAPIfield; 
+				return mRevisionfield; 
 			}
 			set 
 			{ 
-				pAbortCtrlAPIfield = value; 
+				mRevisionfield = value; 
 			}
 		}
 
@@ -287,11 +287,11 @@ namespace App.Editor
 		{
 			get
 			{
-				return cntField;
+				return mELLEVIKQuestionSetTimeLimitationfield;
 			}
 			set
 			{
-				cntField = value;
+				mELLEVIKQuestionSetTimeLimitationfield = value;
 			}
 		}
 
