@@ -55,8 +55,8 @@ namespace Program.Tests
         [Fact]
         public void Paint_RestoresColourAndPenWidthOfAShapeListedAgain()
         {
-            int penWidth = ShapeBase.GetInstanceCount();
-            ShapeBase.SetInstanceCount(3);
+            int penWidth = ShapeBase.GetDefaultPenWidth();
+            ShapeBase.SetDefaultPenWidth(3);
             try
             {
                 ShapeStyle style = new ShapeStyle();
@@ -75,7 +75,7 @@ namespace Program.Tests
             }
             finally
             {
-                ShapeBase.SetInstanceCount(penWidth);
+                ShapeBase.SetDefaultPenWidth(penWidth);
             }
         }
 

@@ -37,9 +37,9 @@ namespace App.Shapes
         {
             RectangleShape shape = new RectangleShape();
             shape.SetBounds(this.GetBounds());
-            // Bounds come from this shape and style from SetParent; visibility and lock come from
+            // Bounds come from this shape and style from CopyStyle; visibility and lock come from
             // the new instance's constructor.
-            shape.SetParent(this);
+            shape.CopyStyle(this);
             return shape;
         }
 

@@ -29,7 +29,7 @@ namespace App.Shapes
         bool isLocked;
         int handleSize;
         static Color defaultColor;
-        static int instanceCount;
+        static int defaultPenWidth;
 
         /// <summary>
         /// Runs once per AppDomain before the first instance, so every shape starts from the same
@@ -38,19 +38,19 @@ namespace App.Shapes
         static ShapeBase()
         {
             defaultColor = ResolveColor();
-            instanceCount = 1;
+            defaultPenWidth = 1;
         }
 
         /// <summary>
         /// New shapes start visible and locked, taking the current static default colour and using
-        /// GetInstanceCount as their pen width.
+        /// GetDefaultPenWidth as their pen width.
         /// </summary>
         public ShapeBase()
         {
             this.SetIsVisible(true);
             this.SetIsLocked(true);
             this.SetFillColor(GetDefaultColor());
-            this.SetPenWidth(GetInstanceCount());
+            this.SetPenWidth(GetDefaultPenWidth());
         }
 
         public abstract ShapeBase Clone();
@@ -137,14 +137,14 @@ namespace App.Shapes
             defaultColor = value;
         }
 
-        public static int GetInstanceCount()
+        public static int GetDefaultPenWidth()
         {
-            return instanceCount;
+            return defaultPenWidth;
         }
 
-        public static void SetInstanceCount(int value)
+        public static void SetDefaultPenWidth(int value)
         {
-            instanceCount = value;
+            defaultPenWidth = value;
         }
 
         public virtual void Draw(Graphics g) { }
@@ -218,14 +218,14 @@ namespace App.Shapes
         protected void RefreshLayout()
         {
             this.SetFillColor(GetDefaultColor());
-            this.SetPenWidth(GetInstanceCount());
+            this.SetPenWidth(GetDefaultPenWidth());
         }
 
         /// <summary>
         /// Copies only colour and pen width from the source; visibility, lock and handle size stay
         /// as this instance set them.
         /// </summary>
-        protected void SetParent(ShapeBase source)
+        protected void CopyStyle(ShapeBase source)
         {
             this.SetFillColor(source.GetFillColor());
             this.SetPenWidth(source.GetPenWidth());

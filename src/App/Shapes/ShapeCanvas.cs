@@ -158,7 +158,7 @@ namespace App.Shapes
                     if (this.handleIndexes == null || this.handleIndexes.Count == 0 || this.handleIndexes.ContainsKey(key))
                     {
                         shape.SetFillColor(ShapeBase.GetDefaultColor());
-                        shape.SetPenWidth(ShapeBase.GetInstanceCount());
+                        shape.SetPenWidth(ShapeBase.GetDefaultPenWidth());
                     }
                     else
                     {
