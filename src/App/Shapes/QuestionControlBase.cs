@@ -10,18 +10,18 @@ namespace App.Shapes
     /// </summary>
     public abstract class QuestionControlBase : MouseTrackingBase
     {
-        Cursor v_ = Cursors.Arrow;
+        Cursor currentCursor = Cursors.Arrow;
         protected Cursor CurrentCursor
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return v_;
+                return currentCursor;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                v_ = value;
+                currentCursor = value;
             }
         }
 
@@ -30,7 +30,7 @@ namespace App.Shapes
         /// override it.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override void HandleMouseUp(ShapeCanvas canvas, MouseEventArgs c)
+        public override void HandleMouseUp(ShapeCanvas canvas, MouseEventArgs e)
         {
         }
 
