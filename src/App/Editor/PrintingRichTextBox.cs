@@ -69,7 +69,7 @@ public class PrintingRichTextBox : System.Windows.Forms.RichTextBox
 	/// IntPtr lParam.
 	/// </summary>
 	[System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "SendMessage")]
-	private static extern int SendMessage(IntPtr p0, int p1, int p2, IntPtr p3);
+	private static extern int SendMessage(IntPtr hWnd, int msg, int wParam, IntPtr lParam);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 	public int FormatRange(bool measureOnly, PrintPageEventArgs e, int charFrom, int charTo)
@@ -78,8 +78,8 @@ public class PrintingRichTextBox : System.Windows.Forms.RichTextBox
 		// character that did not fit.
 		IntPtr hdc = e.Graphics.GetHdc();
 		PrintState state = new PrintState();
-		state.WindowHandle = hdc;
-		state.OwnerHandle = hdc;
+		state.Hdc = hdc;
+		state.TargetHdc = hdc;
 		state.Margins.Left = ScaleValue(e.MarginBounds.Left);
 		state.Margins.Top = ScaleValue(e.MarginBounds.Top);
 		state.Margins.Right = ScaleValue(e.MarginBounds.Right);
@@ -88,8 +88,8 @@ public class PrintingRichTextBox : System.Windows.Forms.RichTextBox
 		state.PageBounds.Top = ScaleValue(e.PageBounds.Top);
 		state.PageBounds.Right = ScaleValue(e.PageBounds.Right);
 		state.PageBounds.Bottom = ScaleValue(e.PageBounds.Bottom);
-		state.LineSpan.Start = charFrom;
-		state.LineSpan.End = charTo;
+		state.CharSpan.Start = charFrom;
+		state.CharSpan.End = charTo;
 		IntPtr lParam = Marshal.AllocCoTaskMem(Marshal.SizeOf(state));
 		Marshal.StructureToPtr(state, lParam, false);
 		int res = SendMessage(Handle, EmFormatRange, measureOnly ? 0 : 1, lParam);
@@ -139,7 +139,7 @@ public class PrintingRichTextBox : System.Windows.Forms.RichTextBox
 			public int Bottom;
 		}
 
-		private struct LineRange
+		private struct CharRange
 		{
 			public int Start;
 			public int End;
@@ -150,14 +150,14 @@ public class PrintingRichTextBox : System.Windows.Forms.RichTextBox
 		/// </summary>
 		private struct PrintState
 		{
-			public IntPtr WindowHandle;
-			public IntPtr OwnerHandle;
+			public IntPtr Hdc;
+			public IntPtr TargetHdc;
 			public PrintingRichTextBox.PrintRect Margins;
 			public PrintingRichTextBox.PrintRect PageBounds;
 			/// <summary>
 			/// A range with Start 0 and End -1 covers all text.
 			/// </summary>
-			public PrintingRichTextBox.LineRange LineSpan;
+			public PrintingRichTextBox.CharRange CharSpan;
 		}
 
 		private struct FontInfo
