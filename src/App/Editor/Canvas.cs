@@ -32,7 +32,7 @@ namespace App.Editor
 
 		public const int KeyDownMessage = 256;
 
-		public const int MouseMoveAltMessage = 512;
+		public const int MouseMoveAltMessage = MouseMoveMessage;
 
 		public const int CutMessage = 768;
 
@@ -83,12 +83,12 @@ namespace App.Editor
 		public static extern int DrawThemeBackground(IntPtr hTheme, IntPtr hDC, int partId, int stateId, ref RECT rect, ref RECT clipRect);
 
 		/// <summary>
-		/// Size2 comes first, matching the layout DllGetVersion reads. Callers set it to the struct
+		/// Size comes first, matching the layout DllGetVersion reads. Callers set it to the struct
 		/// size before the call.
 		/// </summary>
 		public struct DllVersionInfo
 		{
-			public int Size2;
+			public int Size;
 
 			public int MajorVersion;
 

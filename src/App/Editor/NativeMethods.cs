@@ -47,8 +47,8 @@ public class NativeMethods
 		/// These aliases have the same values as the names above, so either name selects the same
 		/// bar.
 		/// </summary>
-		public const uint ScrollBarBothAlias = 3;
-		public const uint ScrollBarHorizontalAlias = 0;
+		public const uint ScrollBarBothAlias = ScrollBarBoth;
+		public const uint ScrollBarHorizontalAlias = ScrollBarHorizontal;
 		/// <summary>
 		/// MK_ flags can be combined, for example 0x1 | 0x8 = 0x9 means the left button is down
 		/// together with Ctrl.
