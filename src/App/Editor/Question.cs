@@ -239,8 +239,8 @@ namespace App.Editor
             // The option list is built before any answer flags are set: every option is cleared
             // first, then only the entries returned as real answers are set, and null slots in
             // that array are skipped.
-            QuestionOption.OptionList.foz();
-            RCOption[] final = QuestionOption.OptionList.igetRealanswers();
+            QuestionOption.OptionList.RemoveEmpty();
+            RCOption[] final = QuestionOption.OptionList.GetRealAnswers();
             foreach (RCOption or in QuestionOption.OptionList.o)
                 or.isAnswer = false;
             for(int i=0;i<final.Length;i++)
@@ -426,7 +426,7 @@ namespace App.Editor
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected virtual void Dispose(Boolean g)
+        protected virtual void Dispose(Boolean disposing)
         {
             // Only unsaved questions (QuestionID zero or less) delete their data row. DBNull
             // counts as having no row, and any other non-null reference is cast to DataRow.
@@ -446,21 +446,21 @@ namespace App.Editor
         {
             // With no options there is nothing to pair, and the method returns false without
             // touching CombineCells.
-            if (QuestionOption.OptionList.cnt() == 0)
+            if (QuestionOption.OptionList.Count() == 0)
                 return false;
             if (CombineCells == null) return true;
             else
             {
                 // The method returns true when the cells were missing or rebuilt. For example,
                 // three options with two cells causes a reset to three empty cells.
-                if (CombineCells.Count != QuestionOption.OptionList.cnt())
+                if (CombineCells.Count != QuestionOption.OptionList.Count())
                 {
                     ResetCombineCells();
                     return true;
                 }
                 else
                 {
-                    for (int i = 0; i < QuestionOption.OptionList.cnt(); i++)
+                    for (int i = 0; i < QuestionOption.OptionList.Count(); i++)
                     {
                         if (CombineCells[i] == null)
                         {
@@ -489,7 +489,7 @@ namespace App.Editor
         {
             // A new list is created, so anything holding the old list keeps stale cells.
             CombineCells = new List<ExamSession>();
-            for (int i = 0; i < QuestionOption.OptionList.cnt(); i++)
+            for (int i = 0; i < QuestionOption.OptionList.Count(); i++)
             {
                 CombineCells.Add(new ExamSession());
             }

@@ -58,7 +58,7 @@ namespace ELLEVIK.Common
     {
         public List<RCOption> o = new List<RCOption>();
 
-        public int cnt()
+        public int Count()
         {
             return o.Count;
         }
@@ -66,7 +66,7 @@ namespace ELLEVIK.Common
         /// <summary>
         /// Drops the empty slots, so every entry left is an option.
         /// </summary>
-        public void foz()
+        public void RemoveEmpty()
         {
             o.RemoveAll(option => option == null);
         }
@@ -74,7 +74,7 @@ namespace ELLEVIK.Common
         /// <summary>
         /// As long as the list: each answer option in its own slot, null in the others.
         /// </summary>
-        public RCOption[] igetRealanswers()
+        public RCOption[] GetRealAnswers()
         {
             RCOption[] answers = new RCOption[o.Count];
             for (int i = 0; i < o.Count; i++)
