@@ -204,8 +204,8 @@ namespace Program.Tests
         public void RowSet_BecomesItems_AndGoesBackThroughGetContext()
         {
             RowSet rows = new RowSet();
-            rows.headRdold = new[] { "id", "name", "score" };
-            rows.datRdold = new[]
+            rows.Header = new[] { "id", "name", "score" };
+            rows.Records = new[]
             {
                 new RowRecord(7, new[] { "1", "Ann", "90" }, "first"),
                 null,
@@ -221,26 +221,26 @@ namespace Program.Tests
             Assert.Null(session.GetItem(-1));
 
             RowSet context = session.GetContext();
-            Assert.Equal(new[] { "id", "name", "score" }, context.headRdold);
-            Assert.Equal(2, context.datRdold.Length);
-            Assert.Equal(7, context.datRdold[0].Ck);
-            Assert.Equal(new[] { "1", "Ann", "90" }, context.datRdold[0].Fields);
-            Assert.Equal("first", context.datRdold[0].XtraData);
-            Assert.Equal(8, context.datRdold[1].Ck);
+            Assert.Equal(new[] { "id", "name", "score" }, context.Header);
+            Assert.Equal(2, context.Records.Length);
+            Assert.Equal(7, context.Records[0].Ordinal);
+            Assert.Equal(new[] { "1", "Ann", "90" }, context.Records[0].Fields);
+            Assert.Equal("first", context.Records[0].XtraData);
+            Assert.Equal(8, context.Records[1].Ordinal);
         }
 
         [Fact]
         public void SingleFieldHeaderOrNone_GoesBackThroughGetContextAsGiven()
         {
             RowSet rows = new RowSet();
-            rows.headRdold = new[] { "only" };
-            Assert.Equal(new[] { "only" }, new ItemSession(rows).GetContext().headRdold);
+            rows.Header = new[] { "only" };
+            Assert.Equal(new[] { "only" }, new ItemSession(rows).GetContext().Header);
 
-            rows.headRdold = null;
-            rows.datRdold = new[] { new RowRecord(1, new[] { "a" }, null), new RowRecord(2, new[] { "b" }, null) };
+            rows.Header = null;
+            rows.Records = new[] { new RowRecord(1, new[] { "a" }, null), new RowRecord(2, new[] { "b" }, null) };
             RowSet context = new ItemSession(rows).GetContext();
-            Assert.Null(context.headRdold);
-            Assert.Equal(2, context.datRdold.Length);
+            Assert.Null(context.Header);
+            Assert.Equal(2, context.Records.Length);
         }
     }
 

@@ -23,40 +23,40 @@ namespace App.Editor
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public ItemSession(RowSet a)
+        public ItemSession(RowSet rows)
         {
             Items = new List<SessionItem>();
 
             // has header row
-            if (a.headRdold != null)
+            if (rows.Header != null)
             {
-                string fldr = string.Join("·", a.headRdold);
+                string joined = string.Join("·", rows.Header);
                 // Every header field becomes a header item; an empty header makes none.
-                if (a.headRdold.Length > 0)
+                if (rows.Header.Length > 0)
                 {
                     // For header fields "a","b","c" the joined text is "a·b·c" and this yields
                     // "a","b","c".
-                    string[] newfldr = fldr.Split('·');
-                    int fll, fln = newfldr.Length;
-                    for (fll = 0; fll < fln; fll++)
+                    string[] names = joined.Split('·');
+                    int index, count = names.Length;
+                    for (index = 0; index < count; index++)
                     {
                         // Header items get even ordinals: 0, 2, 4 and so on.
-                        SessionItem row = new SessionItem(newfldr[fll], "", fll << 1);
+                        SessionItem row = new SessionItem(names[index], "", index << 1);
                         Items.Add(row);
                     }
                 }
             }
 
             // data rows
-            if (a.datRdold != null)
+            if (rows.Records != null)
             {
-                int knt = a.datRdold.Length;
-                for (int i = 0; i < knt; i++)
+                int count = rows.Records.Length;
+                for (int i = 0; i < count; i++)
                 {
                     // Null records are skipped, so item indexes can differ from record indexes.
-                    if (a.datRdold[i] != null)
+                    if (rows.Records[i] != null)
                     {
-                        SessionItem row = new SessionItem(a.datRdold[i]);
+                        SessionItem row = new SessionItem(rows.Records[i]);
                         Items.Add(row);
                     }
                 }
@@ -66,10 +66,10 @@ namespace App.Editor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public RowSet GetContext()
         {
-            RowSet xlst = new RowSet();
+            RowSet rows = new RowSet();
 
-            int rco = Items.Count;
-            for (int i = 0; i < rco; i++)
+            int count = Items.Count;
+            for (int i = 0; i < count; i++)
             {
                 SessionItem row = Items[i];
                 RowRecord info = row.GetInfo();
@@ -78,41 +78,41 @@ namespace App.Editor
                 // session built without a header gives none back.
                 if (row.Payload is string)
                 {
-                    Array.Resize(ref xlst.headRdold, xlst.headRdold == null ? 1 : xlst.headRdold.Length + 1);
-                    xlst.headRdold[xlst.headRdold.Length - 1] = info.Fields[0];
+                    Array.Resize(ref rows.Header, rows.Header == null ? 1 : rows.Header.Length + 1);
+                    rows.Header[rows.Header.Length - 1] = info.Fields[0];
                     continue;
                 }
 
-                if (xlst.datRdold != null)
+                if (rows.Records != null)
                 {
                     // Grows the array by one per row, so building n rows copies about n squared
                     // over two elements.
-                    Array.Resize(ref xlst.datRdold, xlst.datRdold.Length + 1);
-                    xlst.datRdold[xlst.datRdold.Length - 1] = info;
+                    Array.Resize(ref rows.Records, rows.Records.Length + 1);
+                    rows.Records[rows.Records.Length - 1] = info;
                 }
                 else
                 {
-                    xlst.datRdold = new RowRecord[1] { info };
+                    rows.Records = new RowRecord[1] { info };
                 }
             }
 
-            return xlst;
+            return rows;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public SessionItem GetItem(int a)
+        public SessionItem GetItem(int index)
         {
             // Returns null instead of throwing for a bad index or after Dispose.
-            if (Items == null || a < 0 || a >= Items.Count)
+            if (Items == null || index < 0 || index >= Items.Count)
             {
                 return null;
             }
 
-            return Items[a];
+            return Items[index];
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public int FindItemIndex(string a)
+        public int FindItemIndex(string text)
         {
             if (Items == null)
             {
@@ -121,7 +121,7 @@ namespace App.Editor
 
             // Matches against ToString, so record fields are compared joined by single spaces;
             // returns -1 when nothing matches or after Dispose.
-            return Items.FindIndex(item => item != null && item.ToString() == a);
+            return Items.FindIndex(item => item != null && item.ToString() == text);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -165,12 +165,12 @@ namespace App.Editor
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public SessionItem(RowRecord qdb)
+        public SessionItem(RowRecord record)
         {
             // Keeps the record's field array itself rather than a copy.
-            Ordinal = qdb.Ck;
-            Payload = qdb.Fields;
-            Tag = qdb.XtraData;
+            Ordinal = record.Ordinal;
+            Payload = record.Fields;
+            Tag = record.XtraData;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -5,19 +5,19 @@ namespace ELLEVIK.Common
     /// </summary>
     public class RowSet
     {
-        public string[] headRdold;
-        public RowRecord[] datRdold;
+        public string[] Header;
+        public RowRecord[] Records;
     }
 
     public class RowRecord
     {
-        public int Ck;
+        public int Ordinal;
         public string[] Fields;
         public string XtraData;
 
-        public RowRecord(int ck, string[] fields, string xtraData)
+        public RowRecord(int ordinal, string[] fields, string xtraData)
         {
-            Ck = ck;
+            Ordinal = ordinal;
             Fields = fields;
             XtraData = xtraData;
         }
