@@ -254,7 +254,7 @@ namespace Program.Tests
             Assert.Equal(label, profile.Label);
             profile.Label = profile.Label;
             Assert.Equal(label, profile.Label);
-            Assert.Equal(2, profile.Priority);
+            Assert.Equal(2, profile.LineCount);
             Assert.Equal(0, new UserProfile().GetCount());
         }
     }

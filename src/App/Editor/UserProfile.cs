@@ -12,7 +12,7 @@ namespace App.Editor
         /// <summary>
         /// Reports the number of stored lines, or 0 while the list has never been created.
         /// </summary>
-        public int Priority
+        public int LineCount
         {
             get
             {
@@ -97,11 +97,11 @@ namespace App.Editor
         }
 
         /// <summary>
-        /// Like Priority, this reports 0 until Label has been set once.
+        /// Like LineCount, this reports 0 until Label has been set once.
         /// </summary>
         public int GetCount()
         {
-            return this.Priority;
+            return this.LineCount;
         }
 
         public QuestionSet Resolve(ExamFile file)
