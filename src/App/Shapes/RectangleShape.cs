@@ -134,9 +134,9 @@ namespace App.Shapes
                         if (handle == -1) handle = i + 1;
                         else
                         {
-                            int d = Math.Abs(this.GetHandlePoint(i + 1).X - point.X);
-                            int e = Math.Abs(this.GetHandlePoint(i + 1).Y - point.Y);
-                            if (d <= rectangle.Right - rectangle.Left && e <= rectangle.Bottom - rectangle.Top)
+                            int dx = Math.Abs(this.GetHandlePoint(i + 1).X - point.X);
+                            int dy = Math.Abs(this.GetHandlePoint(i + 1).Y - point.Y);
+                            if (dx <= rectangle.Right - rectangle.Left && dy <= rectangle.Bottom - rectangle.Top)
                                 handle = i + 1;
                         }
                     }
