@@ -235,6 +235,8 @@ namespace Program.Tests
             RowSet rows = new RowSet();
             rows.Header = new[] { "only" };
             Assert.Equal(new[] { "only" }, new ItemSession(rows).GetContext().Header);
+            rows.Header = new[] { "Col·legi" };
+            Assert.Equal(new[] { "Col·legi" }, new ItemSession(rows).GetContext().Header);
 
             rows.Header = null;
             rows.Records = new[] { new RowRecord(1, new[] { "a" }, null), new RowRecord(2, new[] { "b" }, null) };

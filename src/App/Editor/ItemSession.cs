@@ -30,18 +30,17 @@ namespace App.Editor
             // has header row
             if (rows.Header != null)
             {
-                string joined = string.Join("·", rows.Header);
                 // Every header field becomes a header item; an empty header makes none.
                 if (rows.Header.Length > 0)
                 {
-                    // For header fields "a","b","c" the joined text is "a·b·c" and this yields
-                    // "a","b","c".
-                    string[] names = joined.Split('·');
+                    // Each field is taken whole, so "Col·legi" stays one item; a null field gives
+                    // an empty name.
+                    string[] names = rows.Header;
                     int index, count = names.Length;
                     for (index = 0; index < count; index++)
                     {
                         // Header items get even ordinals: 0, 2, 4 and so on.
-                        SessionItem row = new SessionItem(names[index], "", index << 1);
+                        SessionItem row = new SessionItem(names[index] ?? "", "", index << 1);
                         Items.Add(row);
                     }
                 }
