@@ -35,12 +35,11 @@ namespace App.Editor
                 {
                     // Each field is taken whole, so "Col·legi" stays one item; a null field gives
                     // an empty name.
-                    string[] names = rows.Header;
-                    int index, count = names.Length;
+                    int index, count = rows.Header.Length;
                     for (index = 0; index < count; index++)
                     {
                         // Header items get even ordinals: 0, 2, 4 and so on.
-                        SessionItem row = new SessionItem(names[index] ?? "", "", index << 1);
+                        SessionItem row = new SessionItem(rows.Header[index] ?? "", "", index << 1);
                         Items.Add(row);
                     }
                 }
