@@ -43,14 +43,14 @@ namespace Program.Tests
         public void Config_GoesThroughTheFormatterWithItsValues()
         {
             Config config = new Config();
-            config.DisplayName = "Editor";
-            config.IsCached = true;
-            config.CacheKey = "background.png";
+            config.BG2URI = "background2.png";
+            config.AutoStart = true;
+            config.BG1URI = "background1.png";
 
             Config loaded = RoundTrip(config);
-            Assert.Equal("Editor", loaded.DisplayName);
-            Assert.True(loaded.IsCached);
-            Assert.Equal("background.png", loaded.CacheKey);
+            Assert.Equal("background2.png", loaded.BG2URI);
+            Assert.True(loaded.AutoStart);
+            Assert.Equal("background1.png", loaded.BG1URI);
         }
 
         [Fact]
@@ -87,11 +87,11 @@ namespace Program.Tests
         {
             CommonData data = new CommonData { id = 3, Query = ExamQuestionKey.Combination, Title = "title",
                 IsRetired = true, Token = Guid.NewGuid(), ExpiresStamp = 9 };
-            data.Contexts = new List<Config> { new Config { DisplayName = "Editor" } };
+            data.Contexts = new List<Config> { new Config { BG2URI = "background2.png" } };
             CommonData loadedData = RoundTrip(data);
             Assert.Equal(new object[] { 3, ExamQuestionKey.Combination, "title", true, data.Token, 9 },
                 new object[] { loadedData.id, loadedData.Query, loadedData.Title, loadedData.IsRetired, loadedData.Token, loadedData.ExpiresStamp });
-            Assert.Equal("Editor", Assert.Single(loadedData.Contexts).DisplayName);
+            Assert.Equal("background2.png", Assert.Single(loadedData.Contexts).BG2URI);
 
             GenericMethod method = new GenericMethod { Title = "method", Lookup = new Dictionary<int, int> { { 1, 2 } } };
             method.Records = new List<GenericParameter> { new GenericParameter() };

@@ -14,34 +14,34 @@ namespace ELLEVIK.Common
 
         private int sVer = 1;
 
-        public string DisplayName;
+        public string BG2URI;
 
-        public bool IsCached;
+        public bool AutoStart;
 
-        public string CacheKey;
+        public string BG1URI;
 
         public Config()
         {
         }
 
         /// <summary>
-        /// The stored key names differ from the field names. They must match GetObjectData exactly,
-        /// or deserializing existing data throws SerializationException.
+        /// The stored key names must match GetObjectData exactly, or deserializing existing data
+        /// throws SerializationException.
         /// </summary>
         protected Config(SerializationInfo info, StreamingContext context)
         {
-            this.CacheKey = ((string)info.GetValue("BG1URI", typeof(string)));
-            this.DisplayName = ((string)info.GetValue("BG2URI", typeof(string)));
-            this.IsCached = ((bool)info.GetValue("AutoStart", typeof(bool)));
+            this.BG1URI = ((string)info.GetValue("BG1URI", typeof(string)));
+            this.BG2URI = ((string)info.GetValue("BG2URI", typeof(string)));
+            this.AutoStart = ((bool)info.GetValue("AutoStart", typeof(bool)));
         }
 
         public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
         {
             // Renaming any of these keys breaks reading previously saved instances. sVer is not
             // written, so the stream carries no version.
-            info.AddValue("BG1URI", this.CacheKey);
-            info.AddValue("BG2URI", this.DisplayName);
-            info.AddValue("AutoStart", this.IsCached);
+            info.AddValue("BG1URI", this.BG1URI);
+            info.AddValue("BG2URI", this.BG2URI);
+            info.AddValue("AutoStart", this.AutoStart);
         }
     }
     [Serializable()]
