@@ -405,7 +405,7 @@ namespace App.Editor
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Boolean HasNewLineOption()
         {
-            if (QuestionOption._fQOption() == ELLEVIK.Common.enm.RCQuestionOption.fbnewline)
+            if (QuestionOption.GetQuestionOption() == ELLEVIK.Common.enm.RCQuestionOption.fbnewline)
                 return true;
             else
                 return false;

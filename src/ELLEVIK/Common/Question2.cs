@@ -23,7 +23,7 @@ namespace ELLEVIK.Common
         /// <summary>
         /// Options text that runs over more than one line gives fbnewline.
         /// </summary>
-        public enm.RCQuestionOption _fQOption()
+        public enm.RCQuestionOption GetQuestionOption()
         {
             if (Options != null && Options.Contains("\n"))
                 return enm.RCQuestionOption.fbnewline;
