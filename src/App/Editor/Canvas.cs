@@ -196,8 +196,8 @@ namespace App.Editor
 				// with Left, so rectangles that differ only by swapping fields are less likely to
 				// share a hash. Because Width and Height are used, two RECTs with the same Left
 				// and Top and the same size hash alike.
-				return Left ^ ((Top << 13) | (Top >> 0x13)) ^ 
-					((Width << 0x1a) | (Width >> 6)) ^ ((Height << 7) | (Height >> 0x19));
+				return Left ^ ((Top << 13) | (Top >> 19)) ^ 
+					((Width << 26) | (Width >> 6)) ^ ((Height << 7) | (Height >> 25));
 			}
 
 			/// <summary>
