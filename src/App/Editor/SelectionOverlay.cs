@@ -38,7 +38,7 @@ public class SelectionOverlay
     {
     }
 
-		#region public public member
+		#region public member
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void DrawCaret(Point origin, int left, int top)
         {
