@@ -172,19 +172,19 @@ namespace App.Editor
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public SessionItem(string column_name, string _XtraData, int _RowTag)
+        public SessionItem(string columnName, string xtraData, int ordinal)
         {
-            Ordinal = _RowTag;
-            Payload = column_name;
-            Tag = _XtraData;
+            Ordinal = ordinal;
+            Payload = columnName;
+            Tag = xtraData;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public SessionItem(string column_name, string _XtraData)
+        public SessionItem(string columnName, string xtraData)
         {
             Ordinal = 0;
-            Payload = column_name;
-            Tag = _XtraData;
+            Payload = columnName;
+            Tag = xtraData;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
